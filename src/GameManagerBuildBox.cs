@@ -73,10 +73,11 @@ public class GameManagerBuildBox : MonoBehaviour {
         Spike_Front_5,
         Spike_Sequential,
         Cube_Single_Moving,
+        Cube_Flower,
         CShape,
         CShape_SingleRotation,
         CShape_YoyoRotation,
-        Cube_Flower,
+        M_FINISH,
         M_Spike_Alternate_2,
         M_Spike_Alternate_7,
         M_Spike_RandomGap_11,
@@ -92,8 +93,15 @@ public class GameManagerBuildBox : MonoBehaviour {
         M_NET,
         M_RING,
         M_STRIPS,
-        M_FINISH,
-        Empty
+        Empty,
+        // Group bounds compared by ParentObstacleController, ObstacleBuildBox, ObstaclePoolManager
+        // and MissionSpikesController.
+        C_SPIKES = Spike_Alternate_2,
+        C_LCUBE = CShape,
+        C_CHECK = CShape_YoyoRotation,
+        M_SPIKES = M_Spike_Alternate_2,
+        M_S_LOOP = M_Spike_Sequential,
+        Spike_Single_Pyramid = M_Spike_Sequential
     }
 
     public int numberOfObstacles = 4;

@@ -107,7 +107,7 @@ public class ObstaclePoolManager : MonoBehaviour {
 		// Infinite mode preloads list 0 and list 4. Missions preload one Finished, plus each
 		// mission obstacle's count times (numTotalRepeat + 1). For example, 3 obstacles with
 		// numTotalRepeat 2 ask for 9, and Awake caps that at 6.
-		if (PellalioGameState.Instance.getGameMode () == GameMode.INFINITE) {
+		if (PellalioGameState.Instance.getGameMode () == GameManagerBuildBox.GameMode.NORMAL) {
 
 			int[] obstacleCounts = new int[10];
 			obstacleCounts [0] = 6;

@@ -35,20 +35,20 @@ public class ParentObstacleController : MonoBehaviour {
 
 			obstacleInd = obstacleIndex;
 
-		// M_DRILL, M_FAN, M_DOOR and M_NET all use MissionFanController, so their prefabs need
-		// that component on child. Any other value only updates obstacleInd.
+		// Each mission obstacle goes to its own controller on child. Any other value only updates
+		// obstacleInd.
 		switch (obstacleIndex) {
 		case GameManagerBuildBox.Obstacles.M_DRILL:
-			child.GetComponent<MissionFanController> ().setCategory (category, difficulty, movingState,directionMoving1);
+			child.GetComponent<MissionDrillController> ().setCategory (category, difficulty, movingState,directionMoving1);
 			break;
 		case GameManagerBuildBox.Obstacles.M_FAN:
 			child.GetComponent<MissionFanController> ().setCategory (category, difficulty, movingState, directionMoving1);
 			break;
 		case GameManagerBuildBox.Obstacles.M_DOOR:
-			child.GetComponent<MissionFanController> ().setCategory (category, difficulty, movingState, directionMoving1);
+			child.GetComponent<MissionDoorController> ().setCategory (category, difficulty, movingState, directionMoving1);
 			break;
 		case GameManagerBuildBox.Obstacles.M_NET:
-			child.GetComponent<MissionFanController> ().setCategory (category, difficulty, movingState, directionMoving1);
+			child.GetComponent<MissionNetController> ().setCategory (category, difficulty, movingState, directionMoving1);
 			break;
 		case GameManagerBuildBox.Obstacles.M_RING:
 			child.GetComponent<MissionRingController> ().setCategory (category, difficulty, movingState, directionMoving1);

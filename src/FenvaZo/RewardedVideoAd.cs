@@ -59,7 +59,7 @@ namespace FenvaZo
 
         public bool IsLoaded()
         {
-            return false;
+            return _loaded;
         }
 
         private void OnMoPubClickedEvent(string adUnit)

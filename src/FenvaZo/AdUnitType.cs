@@ -1,0 +1,9 @@
+namespace FenvaZo
+{
+    public enum AdUnitType
+    {
+        Banner,
+        Interstitial,
+        RewardedVideo
+    }
+}
