@@ -11,6 +11,19 @@ namespace UnityEngine
         public bool isTrigger;
         internal abstract void LocalBox(out Vector3 center, out Vector3 size);
 
+        public Rigidbody attachedRigidbody
+        {
+            get
+            {
+                for (Transform t = transform; t != null; t = t.parent)
+                {
+                    Rigidbody body = t.gameObject.GetComponent<Rigidbody>();
+                    if (body != null) return body;
+                }
+                return null;
+            }
+        }
+
         internal bool WorldBox(out Vector3 min, out Vector3 max)
         {
             Vector3 center, size;
@@ -163,10 +176,12 @@ namespace UnityEngine
         public float volume = 1f;
         public bool isPlaying;
         public AudioClip lastPlayed;
-        public void Play() { isPlaying = true; lastPlayed = clip; }
+        // Nothing is heard here, so each play is logged.
+        public void Play() { isPlaying = true; lastPlayed = clip; Log(clip); }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { lastPlayed = c; }
-        public void PlayOneShot(AudioClip c, float volumeScale) { lastPlayed = c; }
+        public void PlayOneShot(AudioClip c) { lastPlayed = c; Log(c); }
+        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
+        void Log(AudioClip c) { Debug.Log("Audio " + name + ": " + (c == null ? "nothing" : c.name) + (mute ? " (muted)" : "")); }
     }
 
     public class ParticleSystem : Component

@@ -281,9 +281,19 @@ namespace UnityEngine
         static bool Alive(Collider c) { return !c.destroyed && c.enabled && c.gameObject.live && c.gameObject.activeInHierarchy; }
         static void Touch((Collider, Collider) pair, string message)
         {
-            // Unity sends trigger messages to disabled scripts too.
-            foreach (MonoBehaviour mb in pair.Item1.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(mb, message, pair.Item2);
-            foreach (MonoBehaviour mb in pair.Item2.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(mb, message, pair.Item1);
+            if (message == "OnTriggerEnter" && !(Alive(pair.Item1) && Alive(pair.Item2))) return;
+            Deliver(pair.Item1, pair.Item2, message);
+            Deliver(pair.Item2, pair.Item1, message);
+        }
+        // As in Unity, the message goes to the collider's object and to the object of the Rigidbody
+        // it is attached to; scripts get it even when disabled.
+        static void Deliver(Collider self, Collider other, string message)
+        {
+            List<GameObject> receivers = new List<GameObject> { self.gameObject };
+            Rigidbody body = self.attachedRigidbody;
+            if (body != null && body.gameObject != self.gameObject) receivers.Add(body.gameObject);
+            foreach (GameObject go in receivers)
+                foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList()) Send(mb, message, other);
         }
 
         // ---- Instantiate: deep copy with references into the copied hierarchy remapped ----

@@ -1,0 +1,131 @@
+// The host: plays the Unity player's part for the game's scripts. It builds the scenes and the
+// prefabs as the Unity editor would hold them, runs the frame loop on simulated time, and turns
+// typed commands (one a line on standard input) into frames, touches and button presses.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            PlayerPrefs.Load();
+            Scenes.Register();
+            Assets.Register();
+            Scenes.MainScene = args.Length > 0 ? args[0] : "BasicGame";
+            Load("Loading");
+            // Loading hands over to its MainScene on its first frame; the next frame starts it.
+            Engine.Frame();
+            Engine.Frame();
+            Summary();
+
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0 || line.StartsWith("#")) continue;
+                Console.WriteLine("> " + line);
+                try { Run(line); }
+                catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+            }
+            PlayerPrefs.Save();
+            return 0;
+        }
+
+        static void Load(string scene)
+        {
+            Engine.LoadSceneNow(scene);
+        }
+
+        static void Run(string line)
+        {
+            string[] parts = line.Split(new[] { ' ' }, 2);
+            string arg = parts.Length > 1 ? parts[1].Trim() : "";
+            switch (parts[0])
+            {
+                case "scene": Load(arg); break;
+                case "frames": Frames(int.Parse(arg)); break;
+                case "click": Click(arg); break;
+                case "swipe": Swipe(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
+                case "show": Show(arg); break;
+                case "prefs":
+                    foreach (var pair in PlayerPrefs.All()) Console.WriteLine(pair.Key + " = " + pair.Value);
+                    break;
+                case "seed": UnityEngine.Random.InitState(int.Parse(arg)); break;
+                default: Console.WriteLine("unknown command: " + parts[0]); break;
+            }
+        }
+
+        static void Frames(int count)
+        {
+            string scene = Engine.ActiveScene;
+            for (int i = 0; i < count; i++) Engine.Frame();
+            if (Engine.ActiveScene != scene) Summary();
+        }
+
+        static void Click(string name)
+        {
+            GameObject go = Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            if (go == null) { Console.WriteLine(name + " is not an active object"); return; }
+            Button button = go.GetComponent<Button>();
+            if (button == null) { Console.WriteLine(name + " has no button"); return; }
+            string scene = Engine.ActiveScene;
+            if (!button.Click()) Console.WriteLine(name + " is not interactable");
+            // A touch ends its frame as in the player: a scene asked for loads then.
+            Engine.Frame();
+            if (Engine.ActiveScene != scene) Summary();
+        }
+
+        // The finger goes down mid-screen, moves dx pixels sideways over six frames, and lifts.
+        static void Swipe(float dx)
+        {
+            Vector3 at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+            Input.PressMouse(at);
+            Engine.Frame();
+            for (int i = 1; i <= 6; i++)
+            {
+                Input.mousePosition = at + new Vector3(dx * i / 6f, 0, 0);
+                Engine.Frame();
+            }
+            Input.ReleaseMouse();
+            Engine.Frame();
+        }
+
+        static void Show(string name)
+        {
+            var all = Engine.AllObjects().Where(g => g.name == name).ToList();
+            GameObject go = all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
+            if (go == null) { Console.WriteLine(name + ": no such object"); return; }
+            Console.WriteLine(Describe(go));
+        }
+
+        public static string Describe(GameObject go)
+        {
+            string s = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", position " + go.transform.position
+                + ", rotation z " + go.transform.eulerAngles.z.ToString("0.0");
+            Text text = go.GetComponent<Text>();
+            if (text != null) s += ", text \"" + text.text.Replace("\n", "\\n") + "\"" + (text.enabled ? "" : " (disabled)");
+            Image image = go.GetComponent<Image>();
+            if (image != null) s += ", image " + (image.enabled ? "shown" : "hidden") + (image.sprite != null ? " sprite " + image.sprite.name : "");
+            Toggle toggle = go.GetComponent<Toggle>();
+            if (toggle != null) s += ", toggle " + (toggle.isOn ? "on" : "off");
+            Slider slider = go.GetComponent<Slider>();
+            if (slider != null) s += ", slider " + slider.value.ToString("0.00");
+            Button button = go.GetComponent<Button>();
+            if (button != null && !button.interactable) s += ", not interactable";
+            return s;
+        }
+
+        // What the player sees on arriving in a scene.
+        static void Summary()
+        {
+            Console.WriteLine("scene " + Engine.ActiveScene);
+            string[] names;
+            if (Scenes.Shown.TryGetValue(Engine.ActiveScene, out names))
+                foreach (string name in names) Show(name);
+        }
+    }
+}
