@@ -8,7 +8,7 @@ using static Host.Build;
 
 namespace Host
 {
-    static class Assets
+    public static class Assets
     {
         static void Add(string path, Func<UnityEngine.Object> make)
         {

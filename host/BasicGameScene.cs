@@ -11,7 +11,7 @@ using static Host.Build;
 
 namespace Host
 {
-    static partial class Scenes
+    public static partial class Scenes
     {
         public const float WallRadius = 150f;
 

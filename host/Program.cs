@@ -16,7 +16,7 @@ namespace Host
             Scenes.Register();
             Assets.Register();
             Scenes.MainScene = args.Length > 0 ? args[0] : "BasicGame";
-            Load("Loading");
+            Engine.LoadSceneNow("Loading");
             // Loading hands over to its MainScene on its first frame; the next frame starts it.
             Engine.Frame();
             Engine.Frame();
@@ -38,6 +38,14 @@ namespace Host
         static void Load(string scene)
         {
             Engine.LoadSceneNow(scene);
+            Arrived();
+        }
+
+        // A scene's scripts start on the frame after it loads; then the host shows the scene.
+        static void Arrived()
+        {
+            Engine.Frame();
+            Summary();
         }
 
         static void Run(string line)
@@ -55,15 +63,16 @@ namespace Host
                     foreach (var pair in PlayerPrefs.All()) Console.WriteLine(pair.Key + " = " + pair.Value);
                     break;
                 case "seed": UnityEngine.Random.InitState(int.Parse(arg)); break;
+                case "video": BaiduVideoAD.Instance.IsLoaded = arg == "ready"; break;
                 default: Console.WriteLine("unknown command: " + parts[0]); break;
             }
         }
 
         static void Frames(int count)
         {
-            string scene = Engine.ActiveScene;
+            int loads = Engine.LoadCount;
             for (int i = 0; i < count; i++) Engine.Frame();
-            if (Engine.ActiveScene != scene) Summary();
+            if (Engine.LoadCount != loads) Arrived();
         }
 
         static void Click(string name)
@@ -72,11 +81,11 @@ namespace Host
             if (go == null) { Console.WriteLine(name + " is not an active object"); return; }
             Button button = go.GetComponent<Button>();
             if (button == null) { Console.WriteLine(name + " has no button"); return; }
-            string scene = Engine.ActiveScene;
+            int loads = Engine.LoadCount;
             if (!button.Click()) Console.WriteLine(name + " is not interactable");
             // A touch ends its frame as in the player: a scene asked for loads then.
             Engine.Frame();
-            if (Engine.ActiveScene != scene) Summary();
+            if (Engine.LoadCount != loads) Arrived();
         }
 
         // The finger goes down mid-screen, moves dx pixels sideways over six frames, and lifts.
@@ -94,18 +103,26 @@ namespace Host
             Engine.Frame();
         }
 
-        static void Show(string name)
+        // NAME, or a path from a named object down to a child: NAME/child/child.
+        static void Show(string path)
         {
-            var all = Engine.AllObjects().Where(g => g.name == name).ToList();
+            string[] parts = path.Split(new[] { '/' }, 2);
+            var all = Engine.AllObjects().Where(g => g.name == parts[0]).ToList();
             GameObject go = all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
-            if (go == null) { Console.WriteLine(name + ": no such object"); return; }
-            Console.WriteLine(Describe(go));
+            if (go != null && parts.Length > 1)
+            {
+                Transform child = go.transform.Find(parts[1]);
+                go = child == null ? null : child.gameObject;
+            }
+            if (go == null) { Console.WriteLine(path + ": no such object"); return; }
+            Console.WriteLine(path + Describe(go).Substring(go.name.Length));
         }
 
         public static string Describe(GameObject go)
         {
             string s = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", position " + go.transform.position
-                + ", rotation z " + go.transform.eulerAngles.z.ToString("0.0");
+                + ", rotation z " + go.transform.eulerAngles.z.ToString("0.0") + ", scale " + go.transform.localScale.x.ToString("0.00")
+                + ", children " + go.transform.childCount;
             Text text = go.GetComponent<Text>();
             if (text != null) s += ", text \"" + text.text.Replace("\n", "\\n") + "\"" + (text.enabled ? "" : " (disabled)");
             Image image = go.GetComponent<Image>();

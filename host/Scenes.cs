@@ -8,7 +8,7 @@ using static Host.Build;
 
 namespace Host
 {
-    static partial class Scenes
+    public static partial class Scenes
     {
         public static string MainScene = "BasicGame";
 

@@ -13,7 +13,8 @@ namespace Tests
                 string output = host.Play("");
                 Assert.Contains("Unity Ads initialized", output);
                 Assert.Contains("scene BasicGame", output);
-                Assert.Contains("mainPHighPoint: active, position (0.00, 0.00, 0.00), rotation z 0.0, text \"42\"", output);
+                Assert.StartsWith("mainPHighPoint: active", HostRun.Shown(output, "mainPHighPoint"));
+                Assert.EndsWith("text \"42\"", HostRun.Shown(output, "mainPHighPoint").TrimEnd());
                 Assert.StartsWith("btnTapToStart: active", HostRun.Shown(output, "btnTapToStart"));
             }
         }

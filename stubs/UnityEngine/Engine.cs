@@ -28,6 +28,7 @@ namespace UnityEngine
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         public static string ActiveScene { get; private set; }
         public static int FrameCount { get; private set; }
+        public static int LoadCount { get; private set; }
 
         class Invocation { public MonoBehaviour target; public string method; public float at; }
 
@@ -66,6 +67,7 @@ namespace UnityEngine
                 if (go.transform.parent == null && !go.persistent) Destroy(go);
             Purge();
             ActiveScene = name;
+            LoadCount++;
             Build(Scenes[name]);
         }
         internal static void RequestScene(string name) { pendingScene = name; }
@@ -268,15 +270,16 @@ namespace UnityEngine
                     if (a.max.x < b.min.x || b.max.x < a.min.x || a.max.y < b.min.y || b.max.y < a.min.y) continue;
                     now.Add(Key(a.c, b.c));
                 }
-            foreach (var pair in now.Where(p => !contacts.Contains(p)).ToList()) Touch(pair, "OnTriggerEnter");
-            foreach (var pair in contacts.Where(p => !now.Contains(p)).ToList())
+            // In a fixed order, so that a seeded run plays the same way again.
+            foreach (var pair in now.Where(p => !contacts.Contains(p)).OrderBy(p => p.Item1.id).ThenBy(p => p.Item2.id).ToList()) Touch(pair, "OnTriggerEnter");
+            foreach (var pair in contacts.Where(p => !now.Contains(p)).OrderBy(p => p.Item1.id).ThenBy(p => p.Item2.id).ToList())
                 if (Alive(pair.Item1) && Alive(pair.Item2)) Touch(pair, "OnTriggerExit");
             contacts.Clear();
             foreach (var p in now) contacts.Add(p);
         }
         static (Collider, Collider) Key(Collider a, Collider b)
         {
-            return a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a);
+            return a.id < b.id ? (a, b) : (b, a);
         }
         static bool Alive(Collider c) { return !c.destroyed && c.enabled && c.gameObject.live && c.gameObject.activeInHierarchy; }
         static void Touch((Collider, Collider) pair, string message)

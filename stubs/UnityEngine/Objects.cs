@@ -12,6 +12,8 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
+        static int created;
+        internal readonly int id = ++created;
         string ownName;
         public virtual string name { get { return ownName; } set { ownName = value; } }
 
