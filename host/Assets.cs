@@ -25,13 +25,20 @@ namespace Host
             get { return (GameObject)Resources.Load("Particles/CoinBurst"); }
         }
 
+        public static GameObject TapperCoin
+        {
+            get { return (GameObject)Resources.Load("Tapper/Coin"); }
+        }
+
         public static void Register()
         {
             for (int i = 0; i < UserDefaultsHandler.CharTotalNumber; i++)
             {
                 int index = i;
                 Prefab("FBX/Chars/" + index, () => Model("Char" + index));
+                Prefab("Chars/Char" + (index + 1), () => Model("Char" + (index + 1)));
             }
+            Prefab("Tapper/Coin", () => { GameObject go = Go("Coin"); go.AddComponent<Rigidbody>(); return go; });
             for (int i = 1; i <= UserDefaultsHandler.TubeTotalNumber; i++)
             {
                 int index = i;

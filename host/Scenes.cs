@@ -20,6 +20,12 @@ namespace Host
             Engine.Scenes["Loading"] = Loading;
             Engine.Scenes["BasicGame"] = BasicGame;
             Engine.Scenes["FortuneWheel"] = FortuneWheel;
+            Engine.Scenes["RandomCharUnlocker"] = RandomCharUnlocker;
+            Engine.Scenes["Tapper"] = Tapper;
+            Engine.Scenes["ABTest"] = ABTest;
+            Shown["RandomCharUnlocker"] = new[] { "textTotalGems", "BtnOpenBox", "BtnUnlock" };
+            Shown["Tapper"] = new[] { "textCurrency", "textCurrencyTimer" };
+            Shown["FortuneWheel"] = new[] { "btnBack" };
             Shown["BasicGame"] = new[] { "mainPHighPoint", "btnTapToStart", "textMissionHeading" };
         }
 
@@ -47,9 +53,70 @@ namespace Host
             Go("LoadingScene").AddComponent<LoadingScene>().MainScene = MainScene;
         }
 
+        // The wheel has no script of its own: its back button loads the game through LoadExample.
         static void FortuneWheel()
         {
             Go("Main Camera", null, "MainCamera").AddComponent<Camera>();
+            LoadExample loader = Go("LoadExample").AddComponent<LoadExample>();
+            Go("btnBack").Button(() => loader.LoadExampleLevel("BasicGame"));
+        }
+
+        static void RandomCharUnlocker()
+        {
+            Go("Main Camera", null, "MainCamera").AddComponent<Camera>();
+            RandomCharacterSelectorController unlocker = Go("RandomCharacterSelectorController").AddComponent<RandomCharacterSelectorController>();
+            unlocker.splash = Go("splash");
+            unlocker.splash.AddComponent<EMOpenCloseMotion>();
+            unlocker.splash.Button(unlocker.showCharacter);
+            unlocker.box = Go("box");
+            AnimationScript boxScaling = unlocker.box.AddComponent<AnimationScript>();
+            boxScaling.minScale = 1f;
+            boxScaling.maxScale = 1.3f;
+            boxScaling.scaleSpeed = 3f;
+            unlocker.character = Go("character").At(0, 1, 0);
+            unlocker.particleExplosion = Go("particleExplosion");
+            unlocker.particleExplosion.AddComponent<ParticleSystem>();
+            unlocker.BtnPlay = Go("BtnPlay");
+            unlocker.BtnPlay.Button(unlocker.play);
+            unlocker.BtnOpenBox = Go("BtnOpenBox");
+            unlocker.BtnOpenBox.Button(unlocker.openBox);
+            unlocker.BtnUnlock = Go("BtnUnlock");
+            unlocker.BtnUnlock.Button(unlocker.unlockPlane);
+            unlocker.textTotalGems = Text("textTotalGems", null);
+        }
+
+        static void Tapper()
+        {
+            Go("Main Camera", null, "MainCamera").AddComponent<Camera>();
+            TapperManager tapper = Go("TapperManager").AddComponent<TapperManager>();
+            tapper.textCurrency = Text("textCurrency", null);
+            tapper.textCurrency.gameObject.AddComponent<DOTweenAnimation>().id = "TapperCurrencyShake";
+            tapper.totalTextCurrency = Text("totalTextCurrency", null);
+            tapper.textCurrencyTimer = Text("textCurrencyTimer", null);
+            tapper.textCurrencyTimer.gameObject.AddComponent<DOTweenAnimation>().id = "TapperWatchShake";
+            tapper.textTapFast = Text("textTapFast", null, "TAP FAST!");
+            tapper.currencyObject = Assets.TapperCoin;
+            tapper.smallCoins = Go("smallCoins");
+            tapper.btnPlay = Go("btnPlay");
+            tapper.btnPlay.Button(tapper.playBasicScene);
+            tapper.imagePopUp = Go("imagePopUp");
+            tapper.imagePopUp.AddComponent<EMOpenCloseMotion>();
+            tapper.imagePopUp.Button(tapper.btnPlayActive);
+            GameObject bigCoin = Go("bigCoin");
+            bigCoin.AddComponent<DOTweenAnimation>().id = "TapperBigCoinTap";
+            bigCoin.Button(tapper.clickCoin);
+        }
+
+        static void ABTest()
+        {
+            Go("Main Camera", null, "MainCamera").AddComponent<Camera>();
+            ABTestController abTest = Go("ABTestController").AddComponent<ABTestController>();
+            for (int variant = 0; variant < 3; variant++)
+            {
+                int chosen = variant;
+                Go("btnTest" + variant).Button(() => abTest.setABTest(chosen));
+            }
+            Go("btnPlay").Button(abTest.playGameScene);
         }
     }
 }

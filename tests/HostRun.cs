@@ -48,6 +48,12 @@ namespace Tests
             return output.Split('\n').LastOrDefault(l => l.StartsWith(name + ": ")) ?? "";
         }
 
+        /// <summary>The first line about NAME printed after the echo of the given command.</summary>
+        public static string Next(string output, string command, string name)
+        {
+            return After(output, command).Split('\n').FirstOrDefault(l => l.StartsWith(name + ": ")) ?? "";
+        }
+
         public void Prefs(string contents) { File.WriteAllText(Path.Combine(Folder, "PlayerPrefs.txt"), contents.Replace(";", "\n").Replace("=", "\t")); }
 
         public void Dispose() { try { Directory.Delete(Folder, true); } catch (IOException) { } }

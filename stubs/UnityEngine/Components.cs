@@ -69,10 +69,20 @@ namespace UnityEngine
     {
         public bool useGravity = true;
         public bool isKinematic;
+        public float mass = 1f;
         public Vector3 velocity;
         public CollisionDetectionMode collisionDetectionMode;
-        public void AddForce(Vector3 force) { velocity = velocity + force; }
+        // A force acts over one physics step of 0.02 s, as Unity's default ForceMode.Force.
+        public void AddForce(Vector3 force) { velocity = velocity + force * (0.02f / mass); }
         public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
+
+        /// <summary>Moves the body by its velocity, gravity pulling it down when it uses gravity.</summary>
+        internal void Step(float dt)
+        {
+            if (isKinematic) return;
+            if (useGravity) velocity = velocity + new Vector3(0, -9.81f, 0) * dt;
+            if (velocity != Vector3.zero) transform.position = transform.position + velocity * dt;
+        }
     }
 
     public class Texture : Object

@@ -217,7 +217,7 @@ namespace UnityEngine
                 if (Runs(mb)) { mb.started = true; Send(mb, "Start"); }
             foreach (MonoBehaviour mb in Running().ToList())
                 if (mb.started && Runs(mb)) Send(mb, "Update");
-            foreach (Invocation inv in invokes.Where(i => i.at <= Time.time + 1e-6f).ToList())
+            foreach (Invocation inv in invokes.Where(i => i.at <= Time.time + 1e-4f).ToList())
             {
                 invokes.Remove(inv);
                 if (Runs(inv.target) || (!inv.target.destroyed && inv.target.gameObject.activeInHierarchy)) Send(inv.target, inv.method);
@@ -225,10 +225,10 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines.ToList())
             {
                 if (co.done || co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
-                if (co.resumeAt <= Time.time + 1e-6f) Step(co);
+                if (co.resumeAt <= Time.time + 1e-4f) Step(co);
             }
             coroutines.RemoveAll(c => c.done);
-            foreach (var timer in timers.Where(t => t.Key <= Time.time).ToList()) { timers.Remove(timer); timer.Value(); }
+            foreach (var timer in timers.Where(t => t.Key <= Time.time + 1e-4f).ToList()) { timers.Remove(timer); timer.Value(); }
             foreach (Action hook in frameHooks.ToList()) hook();
             Physics();
             Input.EndFrame();
@@ -251,6 +251,8 @@ namespace UnityEngine
             foreach (GameObject go in objects)
             {
                 if (!go.live || !go.activeInHierarchy) continue;
+                Rigidbody body = go.GetComponent<Rigidbody>();
+                if (body != null) body.Step(Time.deltaTime);
                 foreach (Component comp in go.components)
                 {
                     Collider c = comp as Collider;

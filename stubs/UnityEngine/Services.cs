@@ -12,12 +12,14 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; private set; } = 1f / 60f;
-        public static float time { get; private set; }
+        static long frames;
+        // Counted in whole frames, so that a delay of n seconds is exactly 60n frames.
+        public static float time { get { return (float)(frames / 60.0); } }
         public static float timeScale = 1f;
         public static float unscaledDeltaTime { get { return deltaTime; } }
         public static float realtimeSinceStartup { get { return time; } }
         public static int frameCount { get { return Engine.FrameCount; } }
-        internal static void Advance() { time += deltaTime; }
+        internal static void Advance() { frames++; }
     }
 
     public static class Debug
