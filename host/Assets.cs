@@ -51,6 +51,7 @@ namespace Host
             {
                 name = "VoodooSettings",
                 RunningABTests = new[] { "Test5" },
+                BannerAdUnit = "banner-unit",
                 InterstitialAdUnit = "interstitial-unit",
                 RewardedVideoAdUnit = "rewarded-video-unit",
                 DelayInSecondsBeforeFirstInterstitialAd = 30,

@@ -133,6 +133,8 @@ namespace Host
             if (slider != null) s += ", slider " + slider.value.ToString("0.00");
             Button button = go.GetComponent<Button>();
             if (button != null && !button.interactable) s += ", not interactable";
+            MeshRenderer mesh = go.GetComponent<MeshRenderer>();
+            if (mesh != null) s += ", material " + mesh.sharedMaterial.color + (mesh.sharedMaterial.mainTexture != null ? " texture " + mesh.sharedMaterial.mainTexture.name : "");
             return s;
         }
 

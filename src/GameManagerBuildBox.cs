@@ -915,6 +915,8 @@ public class GameManagerBuildBox : MonoBehaviour {
     private void Start()
     {
         UserDefaultsHandler.addGems(0);
+        currencyMultiplier = UserDefaultsHandler.getCurrencyMulti();
+        currencyMultiplierRound = UserDefaultsHandler.getCurrencyMultiRound();
 
         // gamePlays must hold at least one entry, since index 0 is read here.
         currentGamePlay = gamePlays[gamePlayNum];

@@ -913,7 +913,7 @@ public class UIManager : MonoBehaviour
         {
             BaiduVideoAD.Instance.ShowAD(() =>
             {
-
+                LevelCompleted();
             });
         }
         else if (FBAdManager.IsRewardedVideoReady())
