@@ -38,6 +38,8 @@ namespace Host
                 Prefab("FBX/Chars/" + index, () => Model("Char" + index));
                 Prefab("Chars/Char" + (index + 1), () => Model("Char" + (index + 1)));
             }
+            // The shop's last ball, Ball48, shows model 48.
+            Prefab("FBX/Chars/" + UserDefaultsHandler.CharTotalNumber, () => Model("Char" + UserDefaultsHandler.CharTotalNumber));
             Prefab("Tapper/Coin", () => { GameObject go = Go("Coin"); go.AddComponent<Rigidbody>(); return go; });
             for (int i = 1; i <= UserDefaultsHandler.TubeTotalNumber; i++)
             {

@@ -80,9 +80,10 @@ namespace Host
             GameObject go = Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
             if (go == null) { Console.WriteLine(name + " is not an active object"); return; }
             Button button = go.GetComponent<Button>();
-            if (button == null) { Console.WriteLine(name + " has no button"); return; }
+            Toggle toggle = go.GetComponent<Toggle>();
+            if (button == null && toggle == null) { Console.WriteLine(name + " has no button"); return; }
             int loads = Engine.LoadCount;
-            if (!button.Click()) Console.WriteLine(name + " is not interactable");
+            if (!(button != null ? button.Click() : toggle.Click())) Console.WriteLine(name + " is not interactable");
             // A touch ends its frame as in the player: a scene asked for loads then.
             Engine.Frame();
             if (Engine.LoadCount != loads) Arrived();
@@ -133,6 +134,10 @@ namespace Host
             if (slider != null) s += ", slider " + slider.value.ToString("0.00");
             Button button = go.GetComponent<Button>();
             if (button != null && !button.interactable) s += ", not interactable";
+            ScrollRect scroll = go.GetComponent<ScrollRect>();
+            if (scroll != null) s += ", scrolled " + scroll.horizontalNormalizedPosition.ToString("0.00");
+            CanvasGroup group = go.GetComponent<CanvasGroup>();
+            if (group != null) s += ", alpha " + group.alpha.ToString("0.00") + (group.interactable ? "" : " not interactable");
             MeshRenderer mesh = go.GetComponent<MeshRenderer>();
             if (mesh != null) s += ", material " + mesh.sharedMaterial.color + (mesh.sharedMaterial.mainTexture != null ? " texture " + mesh.sharedMaterial.mainTexture.name : "");
             return s;

@@ -23,6 +23,8 @@ namespace Host
             Engine.Scenes["RandomCharUnlocker"] = RandomCharUnlocker;
             Engine.Scenes["Tapper"] = Tapper;
             Engine.Scenes["ABTest"] = ABTest;
+            Engine.Scenes["CharSelectorShop"] = CharSelectorShop;
+            Shown["CharSelectorShop"] = new[] { "btnBalls", "btnTube", "progressBar", "textTotalGems", "scrollBalls", "scrollTube" };
             Shown["RandomCharUnlocker"] = new[] { "textTotalGems", "BtnOpenBox", "BtnUnlock" };
             Shown["Tapper"] = new[] { "textCurrency", "textCurrencyTimer" };
             Shown["FortuneWheel"] = new[] { "btnBack" };

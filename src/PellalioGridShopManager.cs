@@ -277,11 +277,11 @@ public class PellalioGridShopManager : MonoBehaviour
                 int num = UserDefaultsHandler.GetCharWatchVideoNum(UserDefaultsHandler.charWatchVideoNumsPrefix + index);
                 if (num == 0)
                 {
-                    btnWatchVideo.GetComponentInChildren<Text>().text = "";
+                    btnWatchVideo.GetComponentInChildren<Text>(true).text = "";
                 }
                 else
                 {
-                    btnWatchVideo.GetComponentInChildren<Text>().text = "" + num + "";
+                    btnWatchVideo.GetComponentInChildren<Text>(true).text = "" + num + "";
                 }
             }
 

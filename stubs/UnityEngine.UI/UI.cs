@@ -75,12 +75,34 @@ namespace UnityEngine.UI
     {
         public class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged = new ToggleEvent();
+        public ToggleGroup group;
         bool on;
         public bool isOn
         {
             get { return on; }
-            set { if (on == value) return; on = value; onValueChanged.Invoke(value); }
+            set
+            {
+                if (on == value) return;
+                on = value;
+                // In a group, turning one on turns the others off first.
+                if (value && group != null)
+                    foreach (Toggle other in group.toggles) if (other != this) other.isOn = false;
+                onValueChanged.Invoke(value);
+            }
         }
+
+        /// <summary>A touch on the toggle: it turns on in a group, and flips on its own.</summary>
+        public bool Click()
+        {
+            if (!interactable || !isActiveAndEnabled) return false;
+            isOn = group != null || !isOn;
+            return true;
+        }
+    }
+
+    public class ToggleGroup : MonoBehaviour
+    {
+        public readonly List<Toggle> toggles = new List<Toggle>();
     }
 
     public class Slider : Selectable
@@ -96,10 +118,24 @@ namespace UnityEngine.UI
         }
     }
 
+    /// <summary>A list dragged sideways by the finger: dragWidth pixels scroll it end to end.</summary>
     public class ScrollRect : MonoBehaviour
     {
         public float horizontalNormalizedPosition;
         public float verticalNormalizedPosition;
+        public float dragWidth = 1000f;
+        Vector3 last;
+        bool dragging;
+
+        void Update()
+        {
+            if (Input.GetMouseButtonDown(0)) { dragging = true; last = Input.mousePosition; }
+            if (!Input.GetMouseButton(0)) { dragging = false; return; }
+            if (!dragging) return;
+            float dx = Input.mousePosition.x - last.x;
+            horizontalNormalizedPosition = Mathf.Clamp01(horizontalNormalizedPosition - dx / dragWidth);
+            last = Input.mousePosition;
+        }
     }
 
     public class CanvasGroup : Component
