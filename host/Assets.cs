@@ -8,7 +8,7 @@ using static Host.Build;
 
 namespace Host
 {
-    public static class Assets
+    public static partial class Assets
     {
         static void Add(string path, Func<UnityEngine.Object> make)
         {
@@ -49,6 +49,7 @@ namespace Host
             Prefab("Particles/CoinBurst", () => { GameObject go = Go("CoinBurst"); go.AddComponent<ParticleSystem>(); return go; });
             Prefab("ObstaclePrefabs/CircularLongCubesWithCoin", SpikeRing);
             Prefab("ObstaclePrefabs/CShapeCheck", CShape);
+            RegisterMissions();
             Add("VoodooSettings", () => new VoodooSettings
             {
                 name = "VoodooSettings",

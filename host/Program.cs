@@ -110,13 +110,18 @@ namespace Host
             string[] parts = path.Split(new[] { '/' }, 2);
             var all = Engine.AllObjects().Where(g => g.name == parts[0]).ToList();
             GameObject go = all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
+            // In a path, #N stands for the child at index N.
             if (go != null && parts.Length > 1)
-            {
-                Transform child = go.transform.Find(parts[1]);
-                go = child == null ? null : child.gameObject;
-            }
+                foreach (string part in parts[1].Split('/'))
+                {
+                    int index;
+                    Transform child = part.StartsWith("#") && int.TryParse(part.Substring(1), out index)
+                        ? (index < go.transform.childCount ? go.transform.GetChild(index) : null) : go.transform.Find(part);
+                    go = child == null ? null : child.gameObject;
+                    if (go == null) break;
+                }
             if (go == null) { Console.WriteLine(path + ": no such object"); return; }
-            Console.WriteLine(path + Describe(go).Substring(go.name.Length));
+            Console.WriteLine(path + (path.Contains("#") ? " = " + go.name : "") + Describe(go).Substring(go.name.Length));
         }
 
         public static string Describe(GameObject go)

@@ -24,6 +24,8 @@ namespace Host
             Engine.Scenes["Tapper"] = Tapper;
             Engine.Scenes["ABTest"] = ABTest;
             Engine.Scenes["CharSelectorShop"] = CharSelectorShop;
+            Engine.Scenes["MissionGame"] = MissionGame;
+            Shown["MissionGame"] = new[] { "btnEasy", "progressBar", "textTotalGems", "popUpMissionComplete", "textMissionCompleted" };
             Shown["CharSelectorShop"] = new[] { "btnBalls", "btnTube", "progressBar", "textTotalGems", "scrollBalls", "scrollTube" };
             Shown["RandomCharUnlocker"] = new[] { "textTotalGems", "BtnOpenBox", "BtnUnlock" };
             Shown["Tapper"] = new[] { "textCurrency", "textCurrencyTimer" };

@@ -234,13 +234,6 @@ public class GameManagerBuildBox : MonoBehaviour {
         setMissionValues();
 
         uiManager.updateCurrency(0);
-
-        // Runs after setMissionValues, so in MISSION mode this false replaces the value loaded
-        // from the saved game state.
-        if (PellalioGameState.Instance.getGameMode() == GameMode.MISSION)
-        {
-            canShowOneMoreLife = false;
-        }
     }
 
     public void breakPlayerInvinibility()

@@ -45,13 +45,13 @@ namespace Tests
         /// <summary>The line that `show NAME` printed last.</summary>
         public static string Shown(string output, string name)
         {
-            return output.Split('\n').LastOrDefault(l => l.StartsWith(name + ": ")) ?? "";
+            return output.Split('\n').LastOrDefault(l => l.StartsWith(name + ": ") || l.StartsWith(name + " = ")) ?? "";
         }
 
         /// <summary>The first line about NAME printed after the echo of the given command.</summary>
         public static string Next(string output, string command, string name)
         {
-            return After(output, command).Split('\n').FirstOrDefault(l => l.StartsWith(name + ": ")) ?? "";
+            return After(output, command).Split('\n').FirstOrDefault(l => l.StartsWith(name + ": ") || l.StartsWith(name + " = ")) ?? "";
         }
 
         public void Prefs(string contents) { File.WriteAllText(Path.Combine(Folder, "PlayerPrefs.txt"), contents.Replace(";", "\n").Replace("=", "\t")); }
