@@ -144,7 +144,10 @@ namespace Host
             CanvasGroup group = go.GetComponent<CanvasGroup>();
             if (group != null) s += ", alpha " + group.alpha.ToString("0.00") + (group.interactable ? "" : " not interactable");
             MeshRenderer mesh = go.GetComponent<MeshRenderer>();
-            if (mesh != null) s += ", material " + mesh.sharedMaterial.color + (mesh.sharedMaterial.mainTexture != null ? " texture " + mesh.sharedMaterial.mainTexture.name : "");
+            if (mesh != null) s += ", material " + mesh.sharedMaterial.color + (mesh.sharedMaterial.mainTexture != null ? " texture " + mesh.sharedMaterial.mainTexture.name : "")
+                + (mesh.sharedMaterial.HasProperty("_EmissionColor") ? " emission " + mesh.sharedMaterial.GetColor("_EmissionColor") : "");
+            Animator animator = go.GetComponent<Animator>();
+            if (animator != null && animator.playing != null) s += ", animator " + animator.playing;
             return s;
         }
 

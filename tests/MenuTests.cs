@@ -42,9 +42,10 @@ namespace Tests
         {
             using (HostRun host = new HostRun())
             {
-                string output = host.Play("click btnSetting;show btnSettingContainer;show btnSettingBg;click btnDayNight;show Tube0/TubeMesh;prefs;click btnDayNight;show Tube1/TubeMesh;click btnSettingClose;show btnSettingContainer");
+                string output = host.Play("click btnSetting;show btnSettingContainer;show btnSettingBg;show btnSetting/settingDown;click btnDayNight;show Tube0/TubeMesh;prefs;click btnDayNight;show Tube1/TubeMesh;click btnSettingClose;show btnSettingContainer");
                 Assert.Contains("btnSettingContainer: active", output);
                 Assert.Contains("btnSettingBg: active", output);
+                Assert.EndsWith("animator SettingdownShow", HostRun.Shown(output, "btnSetting/settingDown").TrimEnd());
                 Assert.Contains("texture TubeTextures/Tube2", HostRun.Next(output, "click btnDayNight", "Tube0/TubeMesh"));
                 Assert.Contains("SelectedTube = 1", output);
                 Assert.Contains("texture TubeTextures/Tube1", HostRun.Shown(output, "Tube1/TubeMesh"));
@@ -159,6 +160,8 @@ namespace Tests
             using (HostRun host = new HostRun())
             {
                 Assert.Contains("scene FortuneWheel", host.Play("click btnFortuneWheelPlay"));
+                Assert.Contains("scene CharSelectorShop", host.Play("click btnShop"));
+                Assert.Contains("scene MissionGame", host.Play("click btnMission"));
                 host.Prefs("Gems4=499");
                 Assert.DoesNotContain("scene RandomCharUnlocker", host.Play("click btnRandomChar"));
                 host.Prefs("Gems4=500");

@@ -16,12 +16,13 @@ namespace Tests
             using (HostRun host = new HostRun())
             {
                 string output = host.Play(Seeded + "show " + Ring + ";show " + Ring + "/Spike0;swipe 80;frames 30;show "
-                    + Ring + ";show " + Ring + "/Spike0;frames 100;show ObstacleBuildBox0;show Tube0");
+                    + Ring + ";show " + Ring + "/Spike0;show " + Ring + "/Spike0/Mesh;frames 100;show ObstacleBuildBox0;show Tube0");
                 string before = HostRun.After(output, "swipe");
                 Assert.Contains(Ring + ": active, position (0.00, 0.00, 0.00), rotation z 0.0", output);
                 Assert.Contains(Ring + "/Spike0: active, position (0.00, -150.00, 0.00), rotation z 0.0, scale 0.00", output);
                 Assert.Contains(Ring + ": active, position (0.00, 0.00, 0.00), rotation z 283.0", before);
                 Assert.Contains(Ring + "/Spike0: active, position (-146.16, -33.74, 0.00), rotation z 283.0, scale 0.81", before);
+                Assert.Contains(" emission RGBA(", HostRun.Shown(output, Ring + "/Spike0/Mesh"));
                 Assert.StartsWith("ObstacleBuildBox0: active, position (0.00, 0.00, 3300.00)", HostRun.Shown(output, "ObstacleBuildBox0"));
                 Assert.StartsWith("Tube0: active, position (0.00, 0.00, 3600.00)", HostRun.Shown(output, "Tube0"));
             }

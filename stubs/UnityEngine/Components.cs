@@ -120,6 +120,7 @@ namespace UnityEngine
             shader = source.shader;
             foreach (var p in source.properties) properties[p.Key] = p.Value;
         }
+        public bool HasProperty(string property) { return properties.ContainsKey(property); }
         public void SetColor(string property, Color value) { properties[property] = value; }
         public Color GetColor(string property) { object v; return properties.TryGetValue(property, out v) ? (Color)v : Color.black; }
         public void SetTexture(string property, Texture value) { properties[property] = value; }
