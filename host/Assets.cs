@@ -81,22 +81,31 @@ namespace Host
             return new Material { name = name };
         }
 
-        // Ten spikes around the wall (hidden at zero scale until they grow) and ten coins.
+        // An obstacle prefab: its root, kept apart from the slot's Rigidbody by its own, and the
+        // child its controller sits on, whose trigger spans the tube for the player's front and centre.
+        static GameObject Obstacle(string name, string child, float unit, out GameObject holder)
+        {
+            GameObject root = Go(name);
+            root.AddComponent<Rigidbody>().isKinematic = true;
+            holder = Go(child, root.transform).Scaled(unit);
+            holder.Box(400 / unit, 400 / unit, 60 / unit);
+            holder.AddComponent<AnimationScript>();
+            return root;
+        }
+
+        // Ten spikes around the wall, hidden at zero scale until they grow.
+        static void Spikes(Transform ring)
+        {
+            for (int i = 0; i < 10; i++)
+                Part("Mesh", Go("Spike" + i, ring).OnWall(Scenes.WallRadius, i * 36).Scaled(0).transform, 30, 60, 40);
+        }
+
+        // The spikes and ten coins.
         static GameObject SpikeRing()
         {
-            GameObject root = Go("CircularLongCubesWithCoin");
-            root.AddComponent<Rigidbody>().isKinematic = true;
-            GameObject ring = Go("Ring", root.transform);
-            ring.Box(400, 400, 60);
-            ring.AddComponent<AnimationScript>();
-            for (int i = 0; i < 10; i++)
-            {
-                GameObject spike = Go("Spike" + i, ring.transform).OnWall(Scenes.WallRadius, i * 36).Scaled(0);
-                GameObject mesh = Go("Mesh", spike.transform);
-                mesh.AddComponent<MeshRenderer>().sharedMaterial = Mat("Spike");
-                mesh.Box(30, 60, 40);
-                mesh.AddComponent<Enemy>();
-            }
+            GameObject ring;
+            GameObject root = Obstacle("CircularLongCubesWithCoin", "Ring", 1, out ring);
+            Spikes(ring.transform);
             GameObject coins = Go("Coins", root.transform);
             for (int i = 0; i < 10; i++)
             {
@@ -115,11 +124,8 @@ namespace Host
         // A ring with a 90 degree gap at the bottom, kept out of reach (scaled out) until it comes in.
         static GameObject CShape()
         {
-            GameObject root = Go("CShapeCheck");
-            root.AddComponent<Rigidbody>().isKinematic = true;
-            GameObject holder = Go("CShapeObj", root.transform);
-            holder.Box(400, 400, 60);
-            holder.AddComponent<AnimationScript>();
+            GameObject holder;
+            GameObject root = Obstacle("CShapeCheck", "CShapeObj", 1, out holder);
             GameObject shape = Go("CShape", holder.transform);
             shape.AddComponent<Rigidbody>().isKinematic = true;
             shape.AddComponent<Enemy>();

@@ -51,10 +51,8 @@ namespace Host
             Prefab("ObstaclePrefabs/CircularSpikesOrdered", MissionSpikes);
             Prefab("ObstaclePrefabs/Finished", () =>
             {
-                GameObject root = Go("Finished");
-                root.AddComponent<Rigidbody>().isKinematic = true;
-                GameObject line = Go("FinishLine", root.transform);
-                line.Box(400, 400, 60);
+                GameObject line;
+                GameObject root = Obstacle("Finished", "FinishLine", 1, out line);
                 line.AddComponent<MissionCompleteTrigger>();
                 root.AddComponent<ParentObstacleController>().child = line;
                 return root;
@@ -93,11 +91,8 @@ namespace Host
         // controller copies round the tube.
         static GameObject Arms<T>(string name, float unit, int arms, Action<Transform> part) where T : MissionGenericController, new()
         {
-            GameObject root = Go(name);
-            root.AddComponent<Rigidbody>().isKinematic = true;
-            GameObject holder = Go(name + "Controller", root.transform).Scaled(unit);
-            holder.Box(400 / unit, 400 / unit, 60 / unit);
-            holder.AddComponent<AnimationScript>();
+            GameObject holder;
+            GameObject root = Obstacle(name, name + "Controller", unit, out holder);
             part(Go("Arm", holder.transform).transform);
             holder.AddComponent<T>().numberObstacles = arms;
             root.AddComponent<ParentObstacleController>().child = holder;
@@ -122,16 +117,9 @@ namespace Host
 
         static GameObject MissionSpikes()
         {
-            GameObject root = Go("CircularSpikesOrdered");
-            root.AddComponent<Rigidbody>().isKinematic = true;
-            GameObject ring = Go("Ring", root.transform);
-            ring.Box(400, 400, 60);
-            ring.AddComponent<AnimationScript>();
-            for (int i = 0; i < 10; i++)
-            {
-                GameObject spike = Go("Spike" + i, ring.transform).OnWall(Scenes.WallRadius, i * 36).Scaled(0);
-                Part("Mesh", spike.transform, 30, 60, 40);
-            }
+            GameObject ring;
+            GameObject root = Obstacle("CircularSpikesOrdered", "Ring", 1, out ring);
+            Spikes(ring.transform);
             ring.AddComponent<MissionSpikesController>();
             root.AddComponent<ParentObstacleController>().child = ring;
             return root;
