@@ -14,9 +14,6 @@ namespace UnityEngine.Advertisements
     {
         public static bool isInitialized { get; private set; }
         public static void Initialize(string gameId) { isInitialized = true; Debug.Log("Unity Ads initialized for game " + gameId); }
-        public static void Initialize(string gameId, bool testMode) { Initialize(gameId); }
-        public static bool IsReady() { return false; }
-        public static bool IsReady(string placementId) { return false; }
         public static void Show(string placementId, ShowOptions options)
         {
             Debug.Log("Unity Ads: no ad ready for " + placementId);

@@ -100,16 +100,10 @@ namespace UnityEngine
         public Texture2D texture;
     }
 
-    public class Shader : Object
-    {
-        public static Shader Find(string name) { return new Shader { name = name }; }
-    }
-
     public class Material : Object
     {
         public Color color = Color.white;
         public Texture mainTexture;
-        public Shader shader;
         readonly Dictionary<string, object> properties = new Dictionary<string, object>();
         public Material() { name = "Material"; }
         public Material(Material source)
@@ -117,7 +111,6 @@ namespace UnityEngine
             name = source.name;
             color = source.color;
             mainTexture = source.mainTexture;
-            shader = source.shader;
             foreach (var p in source.properties) properties[p.Key] = p.Value;
         }
         public bool HasProperty(string property) { return properties.ContainsKey(property); }
@@ -125,7 +118,6 @@ namespace UnityEngine
         public Color GetColor(string property) { object v; return properties.TryGetValue(property, out v) ? (Color)v : Color.black; }
         public void SetTexture(string property, Texture value) { properties[property] = value; }
         public Texture GetTexture(string property) { object v; return properties.TryGetValue(property, out v) ? (Texture)v : null; }
-        public void SetFloat(string property, float value) { properties[property] = value; }
     }
 
     public class Renderer : Component
@@ -148,16 +140,13 @@ namespace UnityEngine
     }
 
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
     public class TrailRenderer : Renderer { }
-    public class ParticleSystemRenderer : Renderer { }
 
     public class Mesh : Object { }
 
     public class MeshFilter : Component
     {
         public Mesh mesh;
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
 
     public class Avatar : Object { }
@@ -167,14 +156,6 @@ namespace UnityEngine
         public Avatar avatar;
         public string playing;
         public void Play(string stateName) { playing = stateName; }
-        public void SetTrigger(string name) { playing = name; }
-        public void SetBool(string name, bool value) { }
-    }
-
-    public class Animation : Behaviour
-    {
-        public bool Play() { return true; }
-        public bool Play(string name) { return true; }
     }
 
     public class AudioClip : Object { }
@@ -190,8 +171,6 @@ namespace UnityEngine
         // Nothing is heard here, so each play is logged.
         public void Play() { isPlaying = true; lastPlayed = clip; Log(clip); }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { lastPlayed = c; Log(c); }
-        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
         void Log(AudioClip c) { Debug.Log("Audio " + name + ": " + (c == null ? "nothing" : c.name) + (mute ? " (muted)" : "")); }
     }
 
@@ -223,12 +202,6 @@ namespace UnityEngine
         public Color backgroundColor;
         public static Camera main { get { GameObject go = GameObject.FindGameObjectWithTag("MainCamera"); return go == null ? null : go.GetComponent<Camera>(); } }
         public Vector3 ScreenToWorldPoint(Vector3 p) { return new Vector3(p.x / 100f, p.y / 100f, p.z); }
-        public Vector3 WorldToScreenPoint(Vector3 p) { return new Vector3(p.x * 100f, p.y * 100f, p.z); }
     }
 
-    public class RectTransform : Component
-    {
-        public Vector2 anchoredPosition;
-        public Vector2 sizeDelta;
-    }
 }

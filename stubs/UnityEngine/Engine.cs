@@ -16,7 +16,6 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> pendingWake = new List<MonoBehaviour>();
         static int building;
         internal static bool buildingAsset;
-        static readonly List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>>();
         static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Action> frameHooks = new List<Action>();
@@ -162,21 +161,12 @@ namespace UnityEngine
             }
             obj.destroyed = true;
         }
-        internal static void DestroyLater(Object obj, float t) { timers.Add(new KeyValuePair<float, Action>(Time.time + t, () => Destroy(obj))); }
         static void Purge() { objects.RemoveAll(g => g.destroyed); }
 
         // ---- Invoke and coroutines ----
         internal static void Schedule(MonoBehaviour mb, string method, float delay)
         {
             invokes.Add(new Invocation { target = mb, method = method, at = Time.time + delay });
-        }
-        internal static void CancelInvokes(MonoBehaviour mb, string method)
-        {
-            invokes.RemoveAll(i => i.target == mb && (method == null || i.method == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            return invokes.Any(i => i.target == mb && i.method == method);
         }
         internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
@@ -185,10 +175,6 @@ namespace UnityEngine
             Step(co);
             if (!co.done) coroutines.Add(co);
             return co;
-        }
-        internal static void StopCoroutines(MonoBehaviour mb, Coroutine co)
-        {
-            foreach (Coroutine c in coroutines.Where(c => c.owner == mb && (co == null || c == co))) c.done = true;
         }
         static void Step(Coroutine co)
         {
@@ -228,7 +214,6 @@ namespace UnityEngine
                 if (co.resumeAt <= Time.time + 1e-4f) Step(co);
             }
             coroutines.RemoveAll(c => c.done);
-            foreach (var timer in timers.Where(t => t.Key <= Time.time + 1e-4f).ToList()) { timers.Remove(timer); timer.Value(); }
             foreach (Action hook in frameHooks.ToList()) hook();
             Physics();
             Input.EndFrame();

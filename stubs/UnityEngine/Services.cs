@@ -15,8 +15,6 @@ namespace UnityEngine
         static long frames;
         // Counted in whole frames, so that a delay of n seconds is exactly 60n frames.
         public static float time { get { return (float)(frames / 60.0); } }
-        public static float timeScale = 1f;
-        public static float unscaledDeltaTime { get { return deltaTime; } }
         public static float realtimeSinceStartup { get { return time; } }
         public static int frameCount { get { return Engine.FrameCount; } }
         internal static void Advance() { frames++; }
@@ -61,7 +59,6 @@ namespace UnityEngine
         public static IEnumerable<KeyValuePair<string, string>> All() { return Values.OrderBy(p => p.Key); }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteAll() { Values.Clear(); }
-        public static void DeleteKey(string key) { Values.Remove(key); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
@@ -77,13 +74,6 @@ namespace UnityEngine
             return Values.TryGetValue(key, out v) ? v : defaultValue;
         }
         public static void SetString(string key, string value) { Values[key] = value; }
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            string v;
-            float f;
-            return Values.TryGetValue(key, out v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : defaultValue;
-        }
-        public static void SetFloat(string key, float value) { Values[key] = value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
     }
 
     public static class Resources
@@ -132,17 +122,12 @@ namespace UnityEngine
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, OSXEditor, LinuxPlayer }
-    public enum SystemLanguage { English, Chinese, German, Italian, Japanese, Portuguese, Spanish, Russian, French, Unknown }
 
     public static class Application
     {
         public static int targetFrameRate;
         public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
         public static void OpenURL(string url) { Console.WriteLine("Application.OpenURL: " + url); }
-        public static void Quit() { }
     }
 
     public static class Screen
@@ -170,17 +155,9 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name;
-        public int buildIndex;
-    }
-
     public static class SceneManager
     {
         /// <summary>Loads at the end of the current frame, as Unity does.</summary>
         public static void LoadScene(string sceneName) { Engine.RequestScene(sceneName); }
-        public static void LoadScene(int index) { }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveScene }; }
     }
 }
