@@ -193,7 +193,7 @@ namespace Host
             // Every other field of UIManager gets an object of its own name, as the editor wires them.
             foreach (FieldInfo f in typeof(UIManager).GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
-                if (f.GetValue(ui) != null && !(f.GetValue(ui) is string) && !f.FieldType.IsValueType) continue;
+                if (f.GetValue(ui) != null) continue;
                 if (f.FieldType == typeof(GameObject)) f.SetValue(ui, Go(f.Name, canvas));
                 else if (f.FieldType == typeof(Transform)) f.SetValue(ui, Go(f.Name, canvas).transform);
                 else if (f.FieldType == typeof(Text)) f.SetValue(ui, Text(f.Name, canvas));
