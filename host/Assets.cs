@@ -54,9 +54,7 @@ namespace Host
             {
                 name = "VoodooSettings",
                 RunningABTests = new[] { "Test5" },
-                BannerAdUnit = "banner-unit",
-                InterstitialAdUnit = "interstitial-unit",
-                RewardedVideoAdUnit = "rewarded-video-unit",
+                AdUnits = new AdUnits("banner-unit", "interstitial-unit", "rewarded-video-unit"),
                 DelayInSecondsBeforeFirstInterstitialAd = 30,
                 DelayInSecondsBetweenInterstitialAds = 30,
                 MaxGamesBetweenInterstitialAds = 3

@@ -15,9 +15,9 @@ public static class VoodooSauce
             return;
         settings = Resources.Load<VoodooSettings>("VoodooSettings");
         CalvoVex.Init();
-        CalvoVex.SetAdUnit(AdUnitType.Banner, settings.BannerAdUnit);
-        CalvoVex.SetAdUnit(AdUnitType.Interstitial, settings.InterstitialAdUnit);
-        CalvoVex.SetAdUnit(AdUnitType.RewardedVideo, settings.RewardedVideoAdUnit);
+        CalvoVex.SetAdUnit(AdUnitType.Banner, settings.AdUnits.BannerAdUnit);
+        CalvoVex.SetAdUnit(AdUnitType.Interstitial, settings.AdUnits.InterstitialAdUnit);
+        CalvoVex.SetAdUnit(AdUnitType.RewardedVideo, settings.AdUnits.RewardedVideoAdUnit);
         CalvoVex.SetInterstitialAdsDisplayConditions(settings.DelayInSecondsBeforeFirstInterstitialAd,
             settings.DelayInSecondsBetweenInterstitialAds, settings.MaxGamesBetweenInterstitialAds);
         if (!UserDefaultsHandler.isAnyIAP_Purchased())
