@@ -1,7 +1,7 @@
 // Stand-in for the Unity player's runtime: the life cycle found by name on each MonoBehaviour
 // (Awake, OnEnable, Start, Update, OnDisable, OnDestroy), frames on simulated time, Invoke and
 // coroutines, deferred scene loads, Instantiate's deep copy, and trigger physics on world boxes.
-// The host program drives it (BuildScene, Frame); the project's scripts never call it directly.
+// The host program drives it (Scenes, LoadSceneNow, Frame); the project's scripts never call it directly.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,14 +26,13 @@ namespace UnityEngine
         /// <summary>Scene builders by name, registered by the host.</summary>
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         public static string ActiveScene { get; private set; }
-        public static int FrameCount { get; private set; }
         public static int LoadCount { get; private set; }
 
         class Invocation { public MonoBehaviour target; public string method; public float at; }
 
         internal static void Register(GameObject go) { objects.Add(go); }
-        internal static IEnumerable<GameObject> SceneObjects() { return objects.Where(g => g.live).ToList(); }
-        public static IEnumerable<GameObject> AllObjects() { return SceneObjects(); }
+        /// <summary>Every object in the scene, active or not (prefab assets and destroyed objects left out).</summary>
+        public static IEnumerable<GameObject> AllObjects() { return objects.Where(g => g.live).ToList(); }
 
         /// <summary>Builds objects as a scene is read: their scripts wake when the build ends.</summary>
         public static void Build(Action build)
@@ -62,7 +61,7 @@ namespace UnityEngine
         {
             pendingScene = null;
             if (!Scenes.ContainsKey(name)) throw new ArgumentException("Scene '" + name + "' couldn't be loaded: it is not in the build.");
-            foreach (GameObject go in SceneObjects())
+            foreach (GameObject go in AllObjects())
                 if (go.transform.parent == null && !go.persistent) Destroy(go);
             Purge();
             ActiveScene = name;
@@ -89,7 +88,7 @@ namespace UnityEngine
         internal static void ActivationChanged(GameObject go, bool active)
         {
             if (!go.live) return;
-            foreach (MonoBehaviour mb in Scripts(go, true))
+            foreach (MonoBehaviour mb in Scripts(go))
             {
                 if (active) { if (building > 0) { if (!pendingWake.Contains(mb)) pendingWake.Add(mb); } else Wake(mb); }
                 else if (mb.awoken && mb.enabled) Send(mb, "OnDisable");
@@ -102,11 +101,12 @@ namespace UnityEngine
             Send(mb, enabled ? "OnEnable" : "OnDisable");
         }
 
-        static List<MonoBehaviour> Scripts(GameObject go, bool deep)
+        // The scripts on the object and on its children that follow its activation.
+        static List<MonoBehaviour> Scripts(GameObject go)
         {
             List<MonoBehaviour> list = go.components.OfType<MonoBehaviour>().Where(m => !m.destroyed).ToList();
-            if (deep) foreach (Transform child in go.transform.children.ToList())
-                    if (child.gameObject.activeSelf) list.AddRange(Scripts(child.gameObject, true));
+            foreach (Transform child in go.transform.children.ToList())
+                if (child.gameObject.activeSelf) list.AddRange(Scripts(child.gameObject));
             return list;
         }
 
@@ -198,7 +198,6 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.Advance();
-            FrameCount++;
             foreach (MonoBehaviour mb in Running().Where(m => !m.started).ToList())
                 if (Runs(mb)) { mb.started = true; Send(mb, "Start"); }
             foreach (MonoBehaviour mb in Running().ToList())
@@ -206,7 +205,8 @@ namespace UnityEngine
             foreach (Invocation inv in invokes.Where(i => i.at <= Time.time + 1e-4f).ToList())
             {
                 invokes.Remove(inv);
-                if (Runs(inv.target) || (!inv.target.destroyed && inv.target.gameObject.activeInHierarchy)) Send(inv.target, inv.method);
+                // Invoke runs on a disabled script too, as long as its object is active.
+                if (!inv.target.destroyed && inv.target.gameObject.activeInHierarchy) Send(inv.target, inv.method);
             }
             foreach (Coroutine co in coroutines.ToList())
             {

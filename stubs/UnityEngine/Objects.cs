@@ -134,11 +134,11 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            return Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            return Engine.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+            return Engine.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
         }
     }
 

@@ -16,7 +16,6 @@ namespace UnityEngine
         // Counted in whole frames, so that a delay of n seconds is exactly 60n frames.
         public static float time { get { return (float)(frames / 60.0); } }
         public static float realtimeSinceStartup { get { return time; } }
-        public static int frameCount { get { return Engine.FrameCount; } }
         internal static void Advance() { frames++; }
     }
 
