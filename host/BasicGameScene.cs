@@ -103,7 +103,10 @@ namespace Host
                 Phase(4, GameManagerBuildBox.ObstaclesState.Move_Any, 2, 5)
             };
 
+            // The test panel's manager stays disabled, as its buttons need no Start of its own: one
+            // start of the menu, by GameManagerBuildBox, runs the menu's once-a-level checks.
             PELLALIOGameManager tester = Go("TestGameManager").AddComponent<PELLALIOGameManager>();
+            tester.enabled = false;
             tester.uiManager = ui;
             tester.Player = player;
             Wire(ui, gm, tester);

@@ -308,6 +308,7 @@ public class GameManagerBuildBox : MonoBehaviour {
         else
         {
             UserDefaultsHandler.saveRoundsPlayed(); //increment rounds
+            RoundPlayedAnalytics();
 
             int presentHight = UserDefaultsHandler.getHighScore();
 

@@ -69,7 +69,7 @@ public class ObstaclesController : MonoBehaviour {
 		}
 
 		GameObject lastObject = obstacles [newIndex];
-		stripObj.transform.position = new Vector3 (0, 0, lastObject.transform.localPosition.z + GameManager.Platform_ObstacleDistance);
+		stripObj.transform.localPosition = new Vector3 (0, 0, lastObject.transform.localPosition.z + GameManager.Platform_ObstacleDistance);
 	}
 
 	// Use this for initialization

@@ -545,6 +545,7 @@ public class SpikesController : MonoBehaviour
             for (int i = 0; i < coinsCount; i++)
             {
                 int spikeIndex = Random.Range(5, maxIndex);
+                coins[spikeIndex].SetActive(true);
             }
         }
     }

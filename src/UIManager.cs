@@ -518,8 +518,8 @@ public class UIManager : MonoBehaviour
 
     /// <summary>
     /// Re-invokes itself every second, showing max down to 0, which is six ticks for a max of 5. It
-    /// stops as soon as a video starts, since isOneMoreLifeVideoStarted is checked first, and it
-    /// hides the offer once the count passes 0.
+    /// stops as soon as a video starts, since isOneMoreLifeVideoStarted is checked first, and once
+    /// the count passes 0 it hides the offer and ends the round as an unwatched video does.
     /// </summary>
     public void startOneMoreLifeTimer()
     {
@@ -535,6 +535,7 @@ public class UIManager : MonoBehaviour
             else
             {
                 btnOneMoreLifeBackground.SetActive(false);
+                GameManager.CompleteGameOver(0);
             }
         }
     }
@@ -1035,16 +1036,17 @@ public class UIManager : MonoBehaviour
 
     /// <summary>
     /// The score is saved as the high score before it is read back, so highScore here already
-    /// includes this round.
+    /// includes this round; the badge compares with the best from before it.
     /// </summary>
     public void updateScoreBoard(int score,int currency)
 	{
+        int previousHighScore = UserDefaultsHandler.getHighScore();
 		UserDefaultsHandler.saveHighScore (score);
         UserDefaultsHandler.addGems(currency);
 
         int highScore = UserDefaultsHandler.getHighScore();
-        // The score's first child is hidden whenever the stored high score is at least this score.
-        if (highScore >= score)
+        // The score's first child is hidden unless this score beats the best from before the round.
+        if (previousHighScore >= score)
         {
             textGameOverScore.gameObject.transform.GetChild(0).gameObject.SetActive(false);
         }
@@ -1113,6 +1115,10 @@ public class UIManager : MonoBehaviour
             setDayState();
             btnShop.SetActive(true);
             btnMission.SetActive(true);
+            checkGiftBtn();
+            checkLevelBooster();
+            checkCurrencyMulti();
+            checkRandomCharacter();
             if (!AdDisplayer.IsAdRemoved ())
             {
             }

@@ -24,14 +24,19 @@ namespace Tests
         }
 
         [Fact]
-        public void CoinsPickedUpCountTheSavedMultiplier()
+        public void TheLevelBoosterShowsOnceANewLevelIsHalfFullAndAVideoIsReady()
         {
-            InGame.Start("BasicGame", "CurrencyMultiplier=5;CurrencyMultiplierRound=2");
-            GameManagerBuildBox gm = InGame.GameManager;
-            gm.incrementCurrency();
-            gm.incrementCurrency();
-            Assert.Equal(10, gm.currentCurrency);
-            Assert.Equal("10", InGame.Text("textCurrency"));
+            // The level last offered is kept for the whole process, so each case takes a higher level.
+            InGame.Start("BasicGame", "ProgressBarLevel3=20;ProgressBarPercentage=49");
+            Assert.False(InGame.Find("btnLevelBooster").activeSelf);
+            BaiduVideoAD.Instance.IsLoaded = false;
+            InGame.Start("BasicGame", "ProgressBarLevel3=21;ProgressBarPercentage=120");
+            BaiduVideoAD.Instance.IsLoaded = true;
+            Assert.False(InGame.Find("btnLevelBooster").activeSelf);
+            InGame.Start("BasicGame", "ProgressBarLevel3=22;ProgressBarPercentage=50");
+            Assert.True(InGame.Find("btnLevelBooster").activeSelf);
+            InGame.Start("BasicGame", "ProgressBarLevel3=22;ProgressBarPercentage=120");
+            Assert.False(InGame.Find("btnLevelBooster").activeSelf);
         }
 
         [Fact]

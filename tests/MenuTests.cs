@@ -54,12 +54,12 @@ namespace Tests
         }
 
         [Fact]
-        public void TheDailyGiftPaysItsRewardThroughTheRewardPopUp()
+        public void TheDailyGiftPaysItsRewardThroughTheRewardPopUpOnceADay()
         {
             using (HostRun host = new HostRun())
             {
                 host.Prefs("Gems4=20");
-                string output = host.Play("seed 2;click btnGift;show btnGift;show RewardUI;show textReward;frames 100;show RewardUI;show textTotalCurrency;prefs");
+                string output = host.Play("show btnGift;seed 2;click btnGift;show btnGift;show RewardUI;show textReward;frames 100;show RewardUI;show textTotalCurrency;prefs");
                 string reward = System.Text.RegularExpressions.Regex.Match(output, "text \"\\+(\\d+)\"").Groups[1].Value;
                 Assert.InRange(int.Parse(reward), 50, 150);
                 Assert.StartsWith("btnGift: inactive", HostRun.Shown(output, "btnGift"));
@@ -67,6 +67,10 @@ namespace Tests
                 Assert.StartsWith("RewardUI: inactive", HostRun.Shown(output, "RewardUI"));
                 Assert.Contains("text \"" + (20 + int.Parse(reward)) + "\"", HostRun.Shown(output, "textTotalCurrency"));
                 Assert.Contains("Gems4 = " + (20 + int.Parse(reward)), output);
+                Assert.StartsWith("btnGift: active", HostRun.Next(output, "show btnGift", "btnGift"));
+                Assert.StartsWith("btnGift: inactive", HostRun.Shown(host.Play("show btnGift"), "btnGift"));
+                host.Prefs("DailyRewardLastTime=20261201120000");
+                Assert.StartsWith("btnGift: active", HostRun.Shown(host.Play("show btnGift"), "btnGift"));
             }
         }
 
@@ -101,13 +105,21 @@ namespace Tests
         const string Round = "seed 4;scene BasicGame;click btnTapToStart;frames 20;swipe 80;frames 100;click btnOneMoreLife;click btnTapToStart;frames 80;prefs";
 
         [Fact]
-        public void TheCoinMultiplierLastsTwoRoundsThenGoesBackToOne()
+        public void TheCoinMultiplierCountsEachCoinForTwoRoundsThenGoesBackToOne()
         {
             using (HostRun host = new HostRun())
             {
                 string video = host.Play("click btnCurrencyMulti;show btnCurrencyMulti;prefs");
                 Assert.StartsWith("btnCurrencyMulti: inactive", HostRun.Shown(video, "btnCurrencyMulti"));
                 Assert.Contains("CurrencyMultiplier = 5\nCurrencyMultiplierRound = 2", video);
+                // Seed 35 puts a coin in the first ring's gap, 127.5 degrees round; a swipe of 255
+                // pixels steers the ball onto it.
+                const string coin = "ObstacleBuildBox0/CircularLongCubesWithCoin(Clone)/Coins/Coin5";
+                string run = host.Play("seed 35;scene BasicGame;click btnTapToStart;frames 20;show " + coin + ";swipe 255;frames 45;show " + coin + ";show textCurrency");
+                Assert.StartsWith(coin + ": active", HostRun.Next(run, "frames 20", coin));
+                Assert.StartsWith(coin + ": inactive", HostRun.Shown(run, coin));
+                Assert.Contains("Audio SoundManager: soundCurrency", run);
+                Assert.Contains("text \"5\"", HostRun.Shown(run, "textCurrency"));
                 Assert.Contains("CurrencyMultiplier = 5\nCurrencyMultiplierRound = 1", host.Play(Round));
                 Assert.Contains("CurrencyMultiplier = 5\nCurrencyMultiplierRound = 0", host.Play(Round));
                 Assert.Contains("CurrencyMultiplier = 1\nCurrencyMultiplierRound = 0", host.Play(Round));

@@ -32,7 +32,7 @@ namespace Tests
             {
                 string output = host.Play("click btnMedium;click Medium1;show ObstacleBuildBox0/CircularFans(Clone);show ObstacleBuildBox1/CircularFans(Clone);show ObstacleBuildBox2/Net(Clone);"
                     + "show ObstacleBuildBox3/CircularFans(Clone);show ObstacleBuildBox5/Net(Clone);show ObstacleBuildBox0/CircularFans(Clone)/CircularFansController;"
-                    + "show ObstacleBuildBox0/CircularFans(Clone)/CircularFansController/Arm;click btnTapToStart;frames 9;show PlayerHolder;frames 80;show ObstacleBuildBox0/CircularFans(Clone)/CircularFansController/#4/Blade", "MissionGame");
+                    + "show ObstacleBuildBox0/CircularFans(Clone)/CircularFansController/Arm;click btnTapToStart;frames 9;show PlayerHolder;frames 80;show ObstacleBuildBox0/CircularFans(Clone)/CircularFansController/#4/Blade;frames 40;show ObstacleBuildBox0", "MissionGame");
                 Assert.Contains("text \"MEDIUM\\n1\"", HostRun.Shown(output, "textMissionHeading"));
                 Assert.StartsWith("ObstacleBuildBox0/CircularFans(Clone): active, position (0.00, 0.00, 120.00)", HostRun.Shown(output, "ObstacleBuildBox0/CircularFans(Clone)"));
                 Assert.StartsWith("ObstacleBuildBox1/CircularFans(Clone): active, position (0.00, 0.00, 820.00)", HostRun.Shown(output, "ObstacleBuildBox1/CircularFans(Clone)"));
@@ -45,6 +45,8 @@ namespace Tests
                 // The medium ball speed, 14 a frame.
                 Assert.StartsWith("PlayerHolder: active, position (0.00, 0.00, -960.00)", HostRun.Shown(output, "PlayerHolder"));
                 Assert.Contains("scale 176.00", HostRun.Shown(output, "ObstacleBuildBox0/CircularFans(Clone)/CircularFansController/#4/Blade"));
+                // Passed, the first slot goes one distance past the last (at 3620).
+                Assert.StartsWith("ObstacleBuildBox0: active, position (0.00, 0.00, 4320.00)", HostRun.Shown(output, "ObstacleBuildBox0"));
             }
         }
 

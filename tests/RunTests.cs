@@ -44,15 +44,20 @@ namespace Tests
         }
 
         [Fact]
-        public void HittingAnObstacleShakesTheCameraAndOffersASecondChanceForFiveSeconds()
+        public void HittingAnObstacleShakesTheCameraAndOffersASecondChanceForFiveSecondsThenTheRoundEnds()
         {
             using (HostRun host = new HostRun())
             {
-                string output = host.Play(Seeded + "frames 60;show textOneMoreLife;frames 60;show textOneMoreLife;show btnOneMoreLifeBackground;frames 300;show btnOneMoreLifeBackground;show Player");
+                string output = host.Play(Seeded + "frames 60;show textOneMoreLife;frames 60;show textOneMoreLife;show btnOneMoreLifeBackground;frames 300;show btnOneMoreLifeBackground;show Player;"
+                    + "show deadPanel;show textGameOverScore;show textHighScore;frames 130;click deadPanel;show finishPanelBallParent");
                 Assert.Contains("Audio SoundManager: soundPlayerDeath\nDOTweenAnimation CameraShake plays on Main Camera", output);
                 Assert.Matches("textOneMoreLife: active.* text \"5\"\n> frames 60\n> show textOneMoreLife\ntextOneMoreLife: active.* text \"4\"\n> show btnOneMoreLifeBackground\nbtnOneMoreLifeBackground: active", output);
                 Assert.StartsWith("btnOneMoreLifeBackground: inactive", HostRun.Shown(output, "btnOneMoreLifeBackground"));
                 Assert.StartsWith("Player: inactive", HostRun.Shown(output, "Player"));
+                Assert.StartsWith("deadPanel: active", HostRun.Shown(output, "deadPanel"));
+                Assert.Contains("text \"0\"", HostRun.Shown(output, "textGameOverScore"));
+                Assert.Contains("text \"HIGH SCORE 0\"", HostRun.Shown(output, "textHighScore"));
+                Assert.StartsWith("finishPanelBallParent: active", HostRun.Shown(output, "finishPanelBallParent"));
             }
         }
 
@@ -90,11 +95,13 @@ namespace Tests
             using (HostRun host = new HostRun())
             {
                 host.Prefs("HighScore=10;ProgressBarPercentage=198;Gems4=100");
-                string output = host.Play(SecondChance + "click btnOneMoreLife;click btnTapToStart;frames 80;show textGameOverScore;show textHighScore;show textTotalCurrency;"
+                string output = host.Play(SecondChance + "click btnOneMoreLife;click btnTapToStart;frames 80;show textGameOverScore;show textGameOverScore/imgNewHighScore;show textHighScore;show textTotalCurrency;"
                     + "show textLvl;show popUpUnlockChar;show textChallenge;show btnFortuneWheel;frames 100;show textLvl;show btnFortuneWheel;show btnReplay;prefs");
                 string over = HostRun.After(output, "frames 80");
                 Assert.Contains("Audio SoundManager: soundGameOver", over);
                 Assert.Contains("textGameOverScore: active, position (0.00, 0.00, 0.00), rotation z 0.0, scale 1.00, children 1, text \"1\"", over);
+                Assert.Contains("VoodooSauce: game finished with score 1", over);
+                Assert.StartsWith("textGameOverScore/imgNewHighScore: inactive", HostRun.Shown(output, "textGameOverScore/imgNewHighScore"));
                 Assert.Contains("text \"HIGH SCORE 10\"", over);
                 Assert.Contains("text \"100\"", HostRun.Shown(output, "textTotalCurrency"));
                 Assert.Contains("textLvl: active, position (0.00, 0.00, 0.00), rotation z 0.0, scale 1.00, children 0, text \"Lv.1\"", over);
@@ -136,8 +143,9 @@ namespace Tests
                 string diamonds = host.Play("click btnTapToStart;click btnDiamondCollect;show textTotalCurrency;prefs");
                 Assert.Contains("text \"10000\"", HostRun.Shown(diamonds, "textTotalCurrency"));
                 host.Prefs("HighScore=7");
-                string high = host.Play("click btnTapToStart;click btnHighScore;show textGameOverScore;show textHighScore");
+                string high = host.Play("click btnTapToStart;click btnHighScore;show textGameOverScore;show textGameOverScore/imgNewHighScore;show textHighScore");
                 Assert.Contains("text \"8\"", HostRun.Shown(high, "textGameOverScore"));
+                Assert.StartsWith("textGameOverScore/imgNewHighScore: active", HostRun.Shown(high, "textGameOverScore/imgNewHighScore"));
                 Assert.Contains("text \"HIGH SCORE 8\"", HostRun.Shown(high, "textHighScore"));
                 host.Prefs("HighScore=7");
                 string meter = host.Play("click btnTapToStart;click btnComleteMeter;show textGameOverScore");
