@@ -388,11 +388,11 @@ public class BallPopUpController : MonoBehaviour
             }
 
             // The sprite file number is one above the queued index, while the challenge text uses
-            // one below it; the two offsets differ by 2.
+            // the index itself, as showBall and showUnlockBalls do.
             Sprite sprite = Resources.Load("CharSprite/Ball" + (indexesOfBalls[currentIndex] + 1), typeof(Sprite)) as Sprite;
 
             ballImage.GetComponent<Image>().sprite = sprite;
-            textChallenge.text = getLocalizedString(indexesOfBalls[currentIndex] - 1);
+            textChallenge.text = getLocalizedString(indexesOfBalls[currentIndex]);
 
         } else {
             indexesOfBalls.Clear();
@@ -438,19 +438,18 @@ public class BallPopUpController : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows only the last ball in the list, then empties it, so a later okNextUnlock finds no
-    /// entries. The list passed in is cleared too, because it is kept by reference and not copied.
+    /// Shows the first ball in the list; okNextUnlock steps through the rest and empties the list
+    /// at the end. The list is kept by reference, not copied.
     /// </summary>
     public void showUnlockBalls(List<int> indexes){
         indexesOfBalls = indexes;
         if (indexesOfBalls.Count > 0){
             gameObject.SetActive(true);
             currentIndex = 0;
-            Sprite sprite = Resources.Load("UGUI Maker/sphere/" + indexesOfBalls[indexesOfBalls.Count - 1], typeof(Sprite)) as Sprite;
+            Sprite sprite = Resources.Load("UGUI Maker/sphere/" + indexesOfBalls[currentIndex], typeof(Sprite)) as Sprite;
             ballImage.GetComponent<Image>().sprite = sprite;
-            textChallenge.text = getLocalizedString(indexesOfBalls[indexesOfBalls.Count - 1]);
+            textChallenge.text = getLocalizedString(indexesOfBalls[currentIndex]);
             textStatus.text = string.Empty;
-            indexesOfBalls.Clear();
         }
     }
 }

@@ -256,6 +256,7 @@ public class GameManagerBuildBox : MonoBehaviour {
         // Resource names are one-based: tube index 0 loads "TubeTextures/Tube1".
         Texture texture = Resources.Load(path + "/Tube" + (tubeIndex + 1), typeof(Texture)) as Texture;
         GameObject.FindGameObjectWithTag("TubeController").GetComponent<TubeController>().changeTubeColor(colorVar, texture);
+        tubeMat = tubesInScene[0].GetComponent<MeshRenderer>().material;
     }
 
     /// <summary>
@@ -605,8 +606,8 @@ public class GameManagerBuildBox : MonoBehaviour {
             }
             else
             {
-                // This branch only advances the counters; obstacleNum keeps the type it already
-                // held.
+                // Sequential type: each phase takes the next type of fixedObstacleValues in order,
+                // and after currentGamePlay.score phases the next GamePlay entry takes over.
                 squentialPhaseCount++;
                 if (squentialPhaseCount >= squentialMaxPhaseCount)
                 {
@@ -614,7 +615,13 @@ public class GameManagerBuildBox : MonoBehaviour {
                     squentialPhaseCount = 0;
                 }
 
+                if (sequentialIndex >= currentGamePlay.score)
+                {
+                    updateGamePlay();
+                }
+
                 if (sequentialIndex < 0) sequentialIndex = 0;
+                obstacleNum = fixedObstacleValues[sequentialIndex % fixedObstacleValues.Count];
             }
 
             // Both branches return the type currently held in obstacleNum.

@@ -76,14 +76,14 @@ public class MissionGenericController : MonoBehaviour {
 			scaleZeroMesh (child);
 		}
 
-		// If there are too few children, the first child is cloned numberObstacles-1 times at
-		// 1×angle, 2×angle and so on. With one child and 5 obstacles, the clones sit at 72, 144,
+		// If there are too few children, the first child is cloned up to numberObstacles, each
+		// clone at its index × angle. With one child and 5 obstacles, the clones sit at 72, 144,
 		// 216 and 288.
 		if(this.transform.childCount < numberObstacles){
 
 
 			var child = transform.GetChild (0).gameObject;
-			for (int i = 1; i < numberObstacles; i++) {
+			for (int i = transform.childCount; i < numberObstacles; i++) {
 				GameObject temp = Instantiate (child) as GameObject;
 				
 				temp.transform.parent =child.transform.parent;

@@ -57,6 +57,11 @@ public class MissionStripsController : MissionGenericController
         {
             hideStripes(10, 4);
         }
+        else
+        {
+            // Other categories hide none, so every stripe comes back.
+            hideStripes(0, 0);
+        }
 
     }
     public override float getContinousRotationSpeed()

@@ -70,6 +70,9 @@ public class PellalioGridShopManager : MonoBehaviour
 
     private bool rewardUnlockSkinVideoPlaying;
 
+    // FB and AdMob ads shown and not yet reported complete.
+    private bool rewardCurrencyVideoShowing, rewardUnlockSkinVideoShowing;
+
     private  int selectedTube = 1;
 
     List<int> currencyUnlockBalls = new List<int>();
@@ -79,7 +82,8 @@ public class PellalioGridShopManager : MonoBehaviour
         rewardCurrencyFlashbox.gameObject.SetActive(false);
         // Builds the pool for the random gem unlock from balls 1 to 20 that are locked or have no
         // saved state yet. The pool is built once per instance. The random unlock draws from it
-        // and removes each pick, so no ball is drawn twice.
+        // and removes each pick, and each ball bought or unlocked by video here leaves it too, so
+        // no owned ball is drawn.
         for (int i = 1; i <= 20; i ++)
         {
             if (!PlayerPrefs.HasKey(UserDefaultsHandler.CharPrefix + i) || UserDefaultsHandler.isPlaneLockStatusInBool(UserDefaultsHandler.CharPrefix + i))
@@ -608,6 +612,7 @@ public class PellalioGridShopManager : MonoBehaviour
                 UserDefaultsHandler.addGems(-500);
 
                 UserDefaultsHandler.savePlaneLockStatus(UserDefaultsHandler.CharPrefix + selectedTube, 0);
+                currencyUnlockBalls.Remove(selectedTube);
                 setAllBallStatus();
                 UserDefaultsHandler.saveGemsSpend(500);
 
@@ -636,6 +641,14 @@ public class PellalioGridShopManager : MonoBehaviour
     void Update()
     {
         BallScrollPageEffect();
+        // FB and AdMob report completion through flags, so an ad shown through them raises its
+        // reward flag only once one of them reports it complete.
+        if (FBAdManager.IsCompleteRewardedVideoPlay() || AdmobManager.IsCompleteRewardVideo)
+        {
+            rewardCurrencyVideoPlaying |= rewardCurrencyVideoShowing;
+            rewardUnlockSkinVideoPlaying |= rewardUnlockSkinVideoShowing;
+            rewardCurrencyVideoShowing = rewardUnlockSkinVideoShowing = false;
+        }
         // The ad callbacks only raise flags; the reward is granted here on the next frame. Each
         // flag is cleared before granting so one completed ad pays out only once. The currency ad
         // always adds 400 gems.
@@ -687,6 +700,7 @@ public class PellalioGridShopManager : MonoBehaviour
                 if (num == 0)
                 {
                     UserDefaultsHandler.savePlaneLockStatus(UserDefaultsHandler.CharPrefix + selectedTube, 0);
+                    currencyUnlockBalls.Remove(selectedTube);
                 }
             }
 
@@ -709,12 +723,12 @@ public class PellalioGridShopManager : MonoBehaviour
         {
             if (FBAdManager.IsRewardedVideoReady())
             {
-                rewardUnlockSkinVideoPlaying = true;
+                rewardUnlockSkinVideoShowing = true;
                 FBAdManager.ShowRewardedVideo();
             }
             else if (AdmobManager.IsRewardVideoReady())
             {
-                rewardUnlockSkinVideoPlaying = true;
+                rewardUnlockSkinVideoShowing = true;
                 AdmobManager.ShowRewardVideo();
             }
         }
@@ -734,12 +748,12 @@ public class PellalioGridShopManager : MonoBehaviour
         {
             if (FBAdManager.IsRewardedVideoReady())
             {
-                rewardCurrencyVideoPlaying = true;
+                rewardCurrencyVideoShowing = true;
                 FBAdManager.ShowRewardedVideo();
             }
             else if (AdmobManager.IsRewardVideoReady())
             {
-                rewardCurrencyVideoPlaying = true;
+                rewardCurrencyVideoShowing = true;
                 AdmobManager.ShowRewardVideo();
             }
         }

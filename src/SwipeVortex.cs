@@ -13,7 +13,7 @@ public class SwipeVortex : MonoBehaviour
 
     private GameObject playerChar;
     private int soundStep;
-    private bool isGameOver;
+    private bool isGameOver = true;
     private Gesture oldGesture;
     private float oldDeltax = 0f;
     public Transform trails;

@@ -163,6 +163,7 @@ public class UIManager : MonoBehaviour
     private bool isLevelSliderValueOverOne = true;
     private bool isNextLevelAvailable = false;
     private bool everydaynoteWatchVideo = false;
+    private bool everydaynoteVideoShowing = false;
     private bool levelUpNowWatchVideo = false;
     private bool oneMoreLifeWatchVideo = false;
     private string yearMonthDay;
@@ -172,6 +173,7 @@ public class UIManager : MonoBehaviour
     {
         VIDEO_ONE_MORE_LIFE,
         VIDEO_METER_COMPLETE,
+        VIDEO_COINS,
     }
 
     // Use this for initialization
@@ -248,9 +250,14 @@ public class UIManager : MonoBehaviour
             updateFinishPanel();
         }
 
-        // The flag is cleared on the first frame it is seen, and the wheel scene loads whether or
-        // not a reward video has reported completion. The branches below only reset and reload
-        // whichever network finished.
+        // A wheel video shown through FB or AdMob raises the flag once either reports completion.
+        // The flag is cleared on the first frame it is seen and the wheel scene loads; the branches
+        // below reset and reload whichever network finished.
+        if (everydaynoteVideoShowing && (FBAdManager.IsCompleteRewardedVideoPlay() || AdmobManager.IsCompleteRewardVideo))
+        {
+            everydaynoteVideoShowing = false;
+            everydaynoteWatchVideo = true;
+        }
         if (everydaynoteWatchVideo)
         {
             everydaynoteWatchVideo = false;
@@ -495,6 +502,7 @@ public class UIManager : MonoBehaviour
 
 	public void clickVideoAds(){
         btnVideoAds.SetActive (false);
+        videoType = VideoAdType.VIDEO_COINS;
         // A one-shot subscription: the handler removes itself, so each click yields one reward
         // display.
         AdDisplayer.CompleteRewardedAdToEarnCoins += OnCompleteRewardedAdToEarnCoins;
@@ -575,6 +583,7 @@ public class UIManager : MonoBehaviour
     public void clickCurrencyMultiVideo()
     {
         btnCurrencyMulti.SetActive(false);
+        videoType = VideoAdType.VIDEO_COINS;
         // Like clickVideoAds, this subscribes once per click and the handler unsubscribes itself.
         AdDisplayer.CompleteRewardedAdToEarnCoins += OnCompleteCurrencyMultiVideo;
         AdDisplayer.Instance.ShowRewardedAdToEarnCoins();
@@ -1323,16 +1332,16 @@ public class UIManager : MonoBehaviour
         }
         else if (FBAdManager.IsRewardedVideoReady())
         {
-            // Here the flag and the note are set as the ad starts; Update then consumes the flag
-            // and opens the wheel scene.
-            everydaynoteWatchVideo = true;
+            // Here the note is set as the ad starts; Update opens the wheel scene once the ad
+            // reports completion.
+            everydaynoteVideoShowing = true;
             FBAdManager.ShowRewardedVideo();
             SoundManager.isFromMainPFreeFortuneWheel = true;
             UserDefaultsHandler.SetEveryDayNote(yearMonthDay);
         }
         else if (AdmobManager.IsRewardVideoReady())
         {
-            everydaynoteWatchVideo = true;
+            everydaynoteVideoShowing = true;
             AdmobManager.ShowRewardVideo();
             SoundManager.isFromMainPFreeFortuneWheel = true;
             UserDefaultsHandler.SetEveryDayNote(yearMonthDay);

@@ -98,6 +98,9 @@ namespace Tests
                 string none = host.Play("video none;click btnVideoAds;prefs");
                 Assert.DoesNotContain("BaiduVideoAD: rewarded video shown", none);
                 Assert.Contains("Gems4 = 400", none);
+                // The coins video is no second-chance video: the next run still offers one.
+                string run = host.Play("seed 4;scene BasicGame;click btnVideoAds;click btnTapToStart;frames 80;show btnOneMoreLifeBackground");
+                Assert.StartsWith("btnOneMoreLifeBackground: active", HostRun.Shown(run, "btnOneMoreLifeBackground"));
             }
         }
 

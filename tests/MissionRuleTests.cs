@@ -91,6 +91,29 @@ namespace Tests
         }
 
         [Fact]
+        public void ARingIsMadeUpToItsNumberOfArmsAndStripsOfAnyCategoryComeIn()
+        {
+            InGame.Start();
+            // A ring that starts with two arms gets three more, not four.
+            GameObject ring = new GameObject("Ring");
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject arm = new GameObject("Arm");
+                arm.transform.SetParent(ring.transform);
+                new GameObject("Mesh").transform.SetParent(arm.transform);
+            }
+            ring.AddComponent<MissionFanController>();
+            Assert.Equal(5, ring.transform.childCount);
+
+            ParentObstacleController strips = Object.Instantiate((GameObject)Resources.Load("ObstaclePrefabs/Strips")).GetComponent<ParentObstacleController>();
+            strips.setObstacleWithMovingStateCategory(Obstacles.M_STRIPS, GameManagerBuildBox.ObstaclesState.Stationary,
+                MissionGenericController.MissionCategories.SMALL_1, MissionGenericController.MissionDifficulty.EASY, MissionGenericController.MissionDirection.ClockWise);
+            Transform stripesGroup = strips.child.transform.GetChild(0);
+            strips.child.GetComponent<MissionStripsController>().animateObstacleIn(stripesGroup.GetChild(0).gameObject);
+            Assert.All(stripesGroup.Cast<Transform>(), s => Assert.True(s.gameObject.activeSelf));
+        }
+
+        [Fact]
         public void EachMissionObstacleSetsItsArmsComesInTurnsAndScoresItsCrossing()
         {
             InGame.Start();

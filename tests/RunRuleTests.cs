@@ -1,4 +1,6 @@
+using Host;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -99,6 +101,25 @@ namespace Tests
                 run = 1;
                 first = false;
             }
+        }
+
+        [Fact]
+        public void ASequentialGamePlayTakesTheObstaclesInOrderThenHandsOver()
+        {
+            InGame.Start();
+            Engine.LoadSceneNow("BasicGame");
+            GameManagerBuildBox gm = InGame.GameManager;
+            gm.gamePlays = new List<GameManagerBuildBox.GamePlay>
+            {
+                new GameManagerBuildBox.GamePlay { score = 5, gamePlayType = GameManagerBuildBox.GamePlayType.Squential, obstaclePhaseCountMin = 2, obstaclePhaseCountMax = 3 },
+                new GameManagerBuildBox.GamePlay { score = 9, gamePlayType = GameManagerBuildBox.GamePlayType.Random, movingState = GameManagerBuildBox.ObstaclesState.Move_OneTime, obstaclePhaseCountMin = 50, obstaclePhaseCountMax = 51 }
+            };
+            InGame.Frames(1);
+            // The scene's six slots took the first three types, two each; the fifth phase hands over.
+            List<GameManagerBuildBox.Obstacles> obstacles = new List<GameManagerBuildBox.Obstacles>();
+            for (int i = 0; i < 8; i++) obstacles.Add((GameManagerBuildBox.Obstacles)gm.getObstacleNumber());
+            Assert.Equal("3,3,4,4,0,0,0,0", string.Join(",", obstacles.Select(o => gm.fixedObstacleValues.IndexOf(o))));
+            Assert.Equal(GameManagerBuildBox.ObstaclesState.Move_OneTime, gm.getObstacleMovingState());
         }
 
         static List<GameManagerBuildBox.ObstaclesState> Moving(GameManagerBuildBox gm, int count)

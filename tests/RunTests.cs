@@ -33,10 +33,12 @@ namespace Tests
         {
             using (HostRun host = new HostRun())
             {
-                string alone = host.Play(Seeded + "frames 300;show PlayerHolder;show textScore");
+                // A swipe on the menu, before the run starts, turns nothing.
+                string alone = host.Play("seed 4;scene BasicGame;swipe 80;click btnTapToStart;frames 20;frames 300;show PlayerHolder;show PlayerRotator;show textScore");
                 string steered = host.Play(Seeded + "swipe 80;frames 300;show PlayerHolder;show PlayerRotator;show textScore");
                 Assert.Contains("Audio SoundManager: soundPlayerDeath", alone);
                 Assert.StartsWith("PlayerHolder: active, position (0.00, 0.00, -35.00)", HostRun.Shown(alone, "PlayerHolder"));
+                Assert.Contains("rotation z 0.0", HostRun.Shown(alone, "PlayerRotator"));
                 Assert.Contains("text \"\"", HostRun.Shown(alone, "textScore"));
                 Assert.StartsWith("PlayerRotator: active, position (0.00, 0.00, 505.00), rotation z 40.0", HostRun.Shown(steered, "PlayerRotator"));
                 Assert.Contains("text \"1\"", HostRun.Shown(steered, "textScore"));
@@ -114,6 +116,11 @@ namespace Tests
                 string prefs = HostRun.After(output, "prefs");
                 foreach (string saved in new[] { "CubeTo33 = 0", "ProgressBarLevel3 = 1", "ProgressBarPercentage = 0", "RoundsPlayedVoodo = 1", "Gems4 = 100", "HighScore = 10" })
                     Assert.Contains(saved, prefs);
+                // A best of 50 unlocks balls 33 and 34: the pop-up shows each in turn.
+                host.Prefs("HighScore=50");
+                string two = host.Play(SecondChance + "click btnOneMoreLife;click btnTapToStart;frames 80;show popUpUnlockChar/textChallenge;click btnOkUnlock;show popUpUnlockChar/textChallenge");
+                Assert.Contains("text \"Spend 5000 gems\"", HostRun.Next(two, "frames 80", "popUpUnlockChar/textChallenge"));
+                Assert.Contains("text \"Collect/earn \\n1000 gems in total\"", HostRun.Shown(two, "popUpUnlockChar/textChallenge"));
             }
         }
 

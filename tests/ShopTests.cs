@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Tests
@@ -89,6 +90,11 @@ namespace Tests
                 Assert.Contains("text \"100\"", HostRun.Shown(output, "textTotalGems"));
                 Assert.Matches("CubeTo([2-9]|1[0-9]|20) = 0", HostRun.After(output, "prefs"));
                 Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(HostRun.After(output, "prefs"), "CubeTo\\d+ = 0").Count);
+                // With balls 2 and 3 left, buying 2 leaves 3 as the only draw (seed 1 would draw 2).
+                host.Prefs("Gems4=2600;" + string.Join(";", Enumerable.Range(4, 17).Select(i => "CubeTo" + i + "=0")));
+                string bought = host.Play("seed 1;scene CharSelectorShop;click Ball02;click btnCurrencyActive;click watchADRandomUnlockBtn;prefs", "CharSelectorShop");
+                Assert.Contains("CubeTo3 = 0", bought);
+                Assert.Contains("Gems4 = 100", bought);
             }
         }
 
