@@ -4,10 +4,6 @@ using UnityEngine.SceneManagement;
 
 public class ABTestController : MonoBehaviour {
 
-    public ABTestController () {
-        
-    }
-
     public void playGameScene() {
 
         ScenePlayer.sceneBasicGame();

@@ -46,7 +46,7 @@ public class BallPopUpController : MonoBehaviour
         // Instantiate then throws.
         GameObject loadedObject = Resources.Load("FBX/Chars/" + index, typeof(GameObject)) as GameObject;
 
-        ball = Instantiate(loadedObject) as GameObject;
+        ball = Instantiate(loadedObject);
         // Setting parent directly keeps the world position, so local position, rotation and scale
         // are reset right after.
         ball.transform.parent = ballParent.transform;

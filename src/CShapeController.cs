@@ -27,23 +27,19 @@ public class CShapeController : MonoBehaviour
 
 	public GameManagerBuildBox.Obstacles obstacleIndex = GameManagerBuildBox.Obstacles.CShape;
 
-	public CShapeController ()
-	{ }
-
-
 	private void Awake ()
 	{
 		setGameManager ();
 	}
 
-	private void OnTriggerEnter (Collider collision1)
+	private void OnTriggerEnter (Collider other)
 	{
 		if (gameManagerScript.gameState == GameManagerBuildBox.GameState.GAME_OVER)
 			return;
-		if (collision1.gameObject.tag == "PlayerFront") {
+		if (other.gameObject.tag == "PlayerFront") {
 			Color obstacleColor = gameManagerScript.getObstacleColor ();
-			MeshRenderer component = cShapeMesh.GetComponent<MeshRenderer> ();
-			component.materials [0].SetColor ("_EmissionColor", obstacleColor);
+			MeshRenderer meshRenderer = cShapeMesh.GetComponent<MeshRenderer> ();
+			meshRenderer.materials [0].SetColor ("_EmissionColor", obstacleColor);
 			float previousObstacleAngle = gameManagerScript.previousObstacleAngle;
 			float obstacleAngle = gameManagerScript.getObstacleAngle (obstacleIndex);
 			// Stops any rotation tween left from an earlier approach so the new one does not fight
@@ -52,14 +48,14 @@ public class CShapeController : MonoBehaviour
 			if (obstacleIndex == GameManagerBuildBox.Obstacles.CShape_SingleRotation) {
 				// Starts at the previous obstacle's angle and turns to the new one after 0.1 s.
 				transform.localRotation = Quaternion.Euler (0f, 0f, previousObstacleAngle);
-				Vector3 a = new Vector3 (0f, 0f, obstacleAngle);
-				transform.DORotate (a, 0.5f, RotateMode.Fast).SetDelay (0.1f);
+				Vector3 targetAngle = new Vector3 (0f, 0f, obstacleAngle);
+				transform.DORotate (targetAngle, 0.5f, RotateMode.Fast).SetDelay (0.1f);
 			} else if (obstacleIndex == GameManagerBuildBox.Obstacles.CShape_YoyoRotation) {
 				transform.localRotation = Quaternion.Euler (0f, 0f, obstacleAngle);
-				Vector3 a2 = new Vector3 (0f, 0f, obstacleAngle * -1f);
+				Vector3 oppositeAngle = new Vector3 (0f, 0f, obstacleAngle * -1f);
 				// Swings between the angle and its negative. Three 2 s yoyo loops end on the
 				// negative angle, about 6.1 s after entry.
-				transform.DORotate (a2, 2f, RotateMode.Fast).SetDelay (0.1f).SetEase (Ease.InOutSine).SetLoops (3, LoopType.Yoyo);
+				transform.DORotate (oppositeAngle, 2f, RotateMode.Fast).SetDelay (0.1f).SetEase (Ease.InOutSine).SetLoops (3, LoopType.Yoyo);
 			} else {
 				transform.localRotation = Quaternion.Euler (0f, 0f, obstacleAngle);
 			}
@@ -78,14 +74,14 @@ public class CShapeController : MonoBehaviour
 			iTween.ScaleTo (cShape, iTween.Hash (args));
 			// Shows the mesh at 0.2 s, after the 0.1 s scale-up has finished.
 			Invoke ("ActiveCShapeMesh", 0.2f);
-		} else if (collision1.gameObject.CompareTag ("PlayerCenter")) {
+		} else if (other.gameObject.CompareTag ("PlayerCenter")) {
 			VibrationUtils.Vibrate (true);
 		}
 	}
 
-	private void OnTriggerExit (Collider collision1)
+	private void OnTriggerExit (Collider other)
 	{
-		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER && collision1.gameObject.tag == "PlayerCenter") {
+		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER && other.gameObject.tag == "PlayerCenter") {
 			coin.SetActive (false);
 			SoundManager.Instance.PlaySound (SoundManager.Instance.soundTick, true, 1f);
 			gameManagerScript.incrementFastScore ();
@@ -131,12 +127,12 @@ public class CShapeController : MonoBehaviour
 
 	private void startMove ()
 	{
-		base.GetComponent<AnimationScript> ().isAnimated = true;
+		GetComponent<AnimationScript> ().isAnimated = true;
 	}
 
 	private void stopMove ()
 	{
-		base.GetComponent<AnimationScript> ().isAnimated = false;
+		GetComponent<AnimationScript> ().isAnimated = false;
 	}
 
 	private void Update ()

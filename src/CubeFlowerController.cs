@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Collections;
 using UnityEngine;
 using DG.Tweening;
 
@@ -63,10 +62,10 @@ public class CubeFlowerController : MonoBehaviour
         for (int i = 0; i < coins.Count; i++)
         {
             GameObject spike = spikes[i];
-            GameObject coin_ = coins[i];
-            coin_.SetActive(false);
-            coin_.transform.localPosition = spike.transform.localPosition;
-            coin_.transform.localScale = new Vector3(0f, 0f, 0f);
+            GameObject coin = coins[i];
+            coin.SetActive(false);
+            coin.transform.localPosition = spike.transform.localPosition;
+            coin.transform.localScale = new Vector3(0f, 0f, 0f);
         }
     }
 
@@ -88,8 +87,8 @@ public class CubeFlowerController : MonoBehaviour
     public void hideLastCubes(int number)
     {
         List<int> numbers = new List<int>();
-        int num = spikes.Count - 1;
-        if (UnityEngine.Random.Range(0, 2) == 1)
+        int lastIndex = spikes.Count - 1;
+        if (Random.Range(0, 2) == 1)
         {
             for (int i = 1; i <= number; i++)
             {
@@ -100,8 +99,8 @@ public class CubeFlowerController : MonoBehaviour
         {
             for (int j = 0; j < number; j++)
             {
-                numbers.Add(num);
-                num--;
+                numbers.Add(lastIndex);
+                lastIndex--;
             }
         }
         InactiveSpikePlaces(numbers);
@@ -115,7 +114,7 @@ public class CubeFlowerController : MonoBehaviour
         }
     }
 
-    private void OnTriggerEnter(Collider collision1)
+    private void OnTriggerEnter(Collider other)
     {
         if (gameManagerScript.gameState == GameManagerBuildBox.GameState.GAME_OVER)
         {
@@ -126,12 +125,12 @@ public class CubeFlowerController : MonoBehaviour
         {
             return;
         }
-        if (collision1.gameObject.tag == "PlayerFront")
+        if (other.gameObject.tag == "PlayerFront")
         {
             // The integer Random.Range gives 70–149 degrees, and randomDirection supplies the
             // sign.
-            float y = UnityEngine.Random.Range(70, 150) * gameManagerScript.randomDirection();
-            transform.localRotation = Quaternion.Euler(0f, 0f, y);
+            float angle = Random.Range(70, 150) * gameManagerScript.randomDirection();
+            transform.localRotation = Quaternion.Euler(0f, 0f, angle);
             for (int i = 0; i < spikes.Count; i++)
             {
                 GameObject spike = spikes[i];
@@ -160,12 +159,12 @@ public class CubeFlowerController : MonoBehaviour
         }
     }
 
-    private void OnTriggerExit(Collider collision1)
+    private void OnTriggerExit(Collider other)
     {
-        if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER && collision1.gameObject.tag == "PlayerCenter")
+        if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER && other.gameObject.tag == "PlayerCenter")
         {
             // Stops the animated spin once the player has passed.
-            base.GetComponent<AnimationScript>().isAnimated = false;
+            GetComponent<AnimationScript>().isAnimated = false;
             SoundManager.Instance.PlaySound(SoundManager.Instance.soundTick, true, 1f);
             for (int i = 0; i < spikes.Count; i++)
             {
@@ -193,17 +192,9 @@ public class CubeFlowerController : MonoBehaviour
     private void pickAllCoins()
     {
         coins = new List<GameObject>();
-        IEnumerator enumerator = allCoins.transform.GetEnumerator();
-        try
+        foreach (Transform child in allCoins.transform)
         {
-            while (enumerator.MoveNext())
-            {
-                Transform child = (Transform)enumerator.Current;
-                coins.Add(child.gameObject);
-            }
-        }
-        finally
-        {
+            coins.Add(child.gameObject);
         }
     }
 
@@ -214,20 +205,12 @@ public class CubeFlowerController : MonoBehaviour
     private void pickAllSpikes()
     {
         spikes = new List<GameObject>();
-        int num = 0;
-        IEnumerator enumerator = base.transform.GetEnumerator();
-        try
+        int index = 0;
+        foreach (Transform child in transform)
         {
-            while (enumerator.MoveNext())
-            {
-                Transform child = (Transform)enumerator.Current;
-                spikes.Add(child.gameObject);
-                child.gameObject.transform.localRotation = Quaternion.Euler(0f, 0f, num * 25.5f);
-                num++;
-            }
-        }
-        finally
-        {
+            spikes.Add(child.gameObject);
+            child.localRotation = Quaternion.Euler(0f, 0f, index * 25.5f);
+            index++;
         }
     }
 
@@ -250,7 +233,7 @@ public class CubeFlowerController : MonoBehaviour
         for (int i = 0; i < spikes.Count; i++)
         {
             GameObject spike = spikes[i];
-            if (!spike.activeSelf && UnityEngine.Random.Range(0, 100) < gameManagerScript.Coin_Probability)
+            if (!spike.activeSelf && Random.Range(0, 100) < gameManagerScript.Coin_Probability)
             {
                 coins[i].SetActive(true);
             }
@@ -262,12 +245,11 @@ public class CubeFlowerController : MonoBehaviour
     /// </summary>
     private void setFlowerPlaces()
     {
-        int num = 0;
-        GameObject spike = spikes[num];
+        GameObject firstSpike = spikes[0];
         for (int i = 0; i < spikes.Count; i++)
         {
-            GameObject spike2 = spikes[i];
-            spike2.transform.localRotation = spike.transform.localRotation;
+            GameObject spike = spikes[i];
+            spike.transform.localRotation = firstSpike.transform.localRotation;
         }
     }
 
@@ -288,7 +270,7 @@ public class CubeFlowerController : MonoBehaviour
         obstacleIndex = index;
         hideAllCoins();
         showAllSpkies();
-        int number = UnityEngine.Random.Range(10, 12);
+        int number = Random.Range(10, 12);
         hideLastCubes(number);
         setFlowerPlaces();
     }

@@ -2,27 +2,23 @@ using UnityEngine;
 
 public class CurrencyCollector : MonoBehaviour
 {
-    public CurrencyCollector()
-    {
-    }
-
     /// <summary>
     /// Hides the parent rather than this collider, so the whole coin object disappears. The pooled
     /// particle plays at the player's pose before currency is added.
     /// </summary>
-    private void OnTriggerEnter(Collider collision1)
+    private void OnTriggerEnter(Collider other)
     {
-        if (collision1.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
-            GameManagerBuildBox component = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManagerBuildBox>();
-            GameObject obstacle = GameObject.FindGameObjectWithTag("ParticlePoolManager").GetComponent<ParticlePoolManager>().getObstacle(0);
+            GameManagerBuildBox gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManagerBuildBox>();
+            GameObject particle = GameObject.FindGameObjectWithTag("ParticlePoolManager").GetComponent<ParticlePoolManager>().getObstacle(0);
             
-            obstacle.transform.position = collision1.gameObject.transform.position;
-            obstacle.transform.rotation = collision1.gameObject.transform.rotation;
-            base.gameObject.transform.parent.gameObject.SetActive(false);
-            obstacle.GetComponent<ParticleSystem>().Play();
+            particle.transform.position = other.transform.position;
+            particle.transform.rotation = other.transform.rotation;
+            transform.parent.gameObject.SetActive(false);
+            particle.GetComponent<ParticleSystem>().Play();
 
-            component.incrementCurrency();
+            gameManager.incrementCurrency();
         }
     }
 

@@ -8,18 +8,14 @@ public class CurrencyMultiController : MonoBehaviour
 
 	public int gamesPerCurrencyMulti = 10;
 
-	public CurrencyMultiController ()
-	{ }
-
-
 	private void Awake ()
 	{
 		if (Instance != null) {
-			Object.Destroy (gameObject);
+			Destroy (gameObject);
 			return;
 		}
 		Instance = this;
-		Object.DontDestroyOnLoad (gameObject);
+		DontDestroyOnLoad (gameObject);
 	}
 
 	/// <summary>
@@ -27,16 +23,15 @@ public class CurrencyMultiController : MonoBehaviour
 	/// </summary>
 	public bool CanCurrencyMultiNow ()
 	{
-		bool isFactoryOpen = true;
 		int gems = UserDefaultsHandler.getGems ();
-		int boxPrice = UserDefaultsHandler.CharPrice * 10 / 100;
-		int maxGem = UserDefaultsHandler.CharPrice * 30 / 100;
+		int minGems = UserDefaultsHandler.CharPrice * 10 / 100;
+		int maxGems = UserDefaultsHandler.CharPrice * 30 / 100;
 
 		gameCount++;
 		// Offered after gamesPerCurrencyMulti games, with gems strictly between 10% and 30% of
 		// CharPrice. At a price of 1000, that is 101–299 gems. Out of range, the count keeps
 		// growing, so the offer comes on the next game in range.
-		if (gameCount >= gamesPerCurrencyMulti && gems > boxPrice && gems < maxGem && isFactoryOpen) {
+		if (gameCount >= gamesPerCurrencyMulti && gems > minGems && gems < maxGems) {
 			gameCount = 0;
 			return true;
 		}

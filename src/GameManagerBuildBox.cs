@@ -624,15 +624,7 @@ public class GameManagerBuildBox : MonoBehaviour {
                 obstacleNum = fixedObstacleValues[sequentialIndex % fixedObstacleValues.Count];
             }
 
-            // Both branches return the type currently held in obstacleNum.
-            if (currentGamePlay.gamePlayType == GamePlayType.Random)
-            {
-                return (int)obstacleNum;
-            }
-            else
-            {
-                return (int)obstacleNum;
-            }
+            return (int)obstacleNum;
         }
     }
 
@@ -643,8 +635,7 @@ public class GameManagerBuildBox : MonoBehaviour {
 
     public int getPlayerIndex()
     {
-        int index = UserDefaultsHandler.getSelectedPlayer();
-        return index;
+        return UserDefaultsHandler.getSelectedPlayer();
     }
 
     public GameObject getSelectedCharacter()
@@ -712,9 +703,8 @@ public class GameManagerBuildBox : MonoBehaviour {
     public void incrementCurrency()
     {
         // Each coin pickup adds currencyMultiplier, not 1.
-        int current = this.currencyMultiplier;
-        this.currentCurrency += current;
-        this.uiManager.updateCurrency(this.currentCurrency);
+        currentCurrency += currencyMultiplier;
+        uiManager.updateCurrency(currentCurrency);
         SoundManager.Instance.PlaySound(SoundManager.Instance.soundCurrency);
     }
 
@@ -764,7 +754,7 @@ public class GameManagerBuildBox : MonoBehaviour {
     /// </summary>
     public bool isCurrencyOn()
     {
-        int per = UnityEngine.Random.Range(0, 100);
+        int per = Random.Range(0, 100);
         return per <= Coin_Probability;
     }
 
@@ -809,7 +799,7 @@ public class GameManagerBuildBox : MonoBehaviour {
     public int randomDirection()
     {
         // Values 0 to 499 of 1000 give -1, so both directions are equally likely.
-        int radomNumber = UnityEngine.Random.Range(0, 1000);
+        int radomNumber = Random.Range(0, 1000);
         int direction = 1;
         if (radomNumber < 500)
         {
@@ -874,8 +864,8 @@ public class GameManagerBuildBox : MonoBehaviour {
     {
         // A temporary copy of the selected character supplies its mesh, avatar and texture to the
         // existing Player object. It is deactivated so it never shows, then destroyed.
-        Object objectIns = Resources.Load("FBX/Chars/" + getPlayerIndex(), typeof(GameObject)) as GameObject;
-        GameObject charactor = Instantiate(objectIns) as GameObject;
+        GameObject objectIns = Resources.Load("FBX/Chars/" + getPlayerIndex(), typeof(GameObject)) as GameObject;
+        GameObject charactor = Instantiate(objectIns);
         charactor.SetActive(false);
         Player.GetComponent<MeshFilter>().mesh = charactor.GetComponent<MeshFilter>().mesh;
         Player.GetComponent<Animator>().avatar = charactor.GetComponent<Animator>().avatar;

@@ -18,11 +18,11 @@ public class LaserController : MonoBehaviour {
 	/// <summary>
 	/// The laser turns on only if the game is not over and the score is above zero.
 	/// </summary>
-	private void OnTriggerEnter(Collider collision1) {
+	private void OnTriggerEnter(Collider other) {
 		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER 
 			&& gameScorerScript.score > 0) {
 
-			if (collision1.gameObject.tag == "PlayerFront") {
+			if (other.gameObject.tag == "PlayerFront") {
 
 				laser.SetActive (true);
 
@@ -34,14 +34,12 @@ public class LaserController : MonoBehaviour {
 	/// Off is tied to the centre leaving, not the front, so the laser stays on while the ball
 	/// passes through.
 	/// </summary>
-	private void OnTriggerExit(Collider collision1)
+	private void OnTriggerExit(Collider other)
 	{
 		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER
-			&& collision1.gameObject.tag == "PlayerCenter")
+			&& other.gameObject.tag == "PlayerCenter")
 		{
-			{
-				laser.SetActive (false);
-			}
+			laser.SetActive (false);
 		}
 	}
 

@@ -84,7 +84,7 @@ public class MissionGenericController : MonoBehaviour {
 
 			var child = transform.GetChild (0).gameObject;
 			for (int i = transform.childCount; i < numberObstacles; i++) {
-				GameObject temp = Instantiate (child) as GameObject;
+				GameObject temp = Instantiate (child);
 				
 				temp.transform.parent =child.transform.parent;
 
@@ -285,9 +285,9 @@ Debug.Log ("randomAngel is " + randomAngel);
 	/// When the front enters, the ring picks its rotation, then every active arm is grown and
 	/// coloured. When the centre enters, it vibrates instead, even after game over.
 	/// </summary>
-	private void OnTriggerEnter(Collider collision1) {
+	private void OnTriggerEnter(Collider other) {
 		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER
-			&& collision1.gameObject.tag == "PlayerFront") {
+			&& other.gameObject.tag == "PlayerFront") {
 			Color col = gameManagerScript.getObstacleColor ();
 			Color col2 = gameManagerScript.getObstacleColor2 ();
 
@@ -307,15 +307,15 @@ Debug.Log ("randomAngel is " + randomAngel);
 				}
 			}
 
-		}else if (collision1.gameObject.CompareTag("PlayerCenter"))
+		}else if (other.gameObject.CompareTag("PlayerCenter"))
 		{
 			VibrationUtils.Vibrate(true);
 		}
 	}
 
-	private void OnTriggerExit(Collider collision1) {
+	private void OnTriggerExit(Collider other) {
 		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER
-			&& collision1.gameObject.tag == "PlayerCenter") {
+			&& other.gameObject.tag == "PlayerCenter") {
 			SoundManager.Instance.PlaySound(SoundManager.Instance.soundTick, true, 1);
 
 			// Stops the continuous spin as the centre leaves.

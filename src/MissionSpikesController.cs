@@ -51,14 +51,14 @@ public class MissionSpikesController : MonoBehaviour
 		pickAllSpikes ();
 		pickAllCoins ();
 	}
-	void OnTriggerEnter(Collider collision1)
+	void OnTriggerEnter(Collider other)
 	{
 
 		// Looked up here too, in case the trigger fires before Start has cached it.
 		if (gameManagerScript == null) {
 			gameManagerScript = GameObject.FindGameObjectWithTag ("GameManager").GetComponent<GameManagerBuildBox>();
 		}
-		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER && collision1.gameObject.tag == "PlayerFront") {
+		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER && other.gameObject.tag == "PlayerFront") {
 			Color color = gameManagerScript.getObstacleColor ();
 			Color color2 = gameManagerScript.getObstacleColor2 ();
 			for (int ii = 0; ii < spikes.Count; ii++) {
@@ -73,15 +73,15 @@ public class MissionSpikesController : MonoBehaviour
 			}
 			checkMovingState ();
 		}else
-		if (collision1.gameObject.CompareTag ("PlayerCenter")) {
+		if (other.gameObject.CompareTag ("PlayerCenter")) {
 			VibrationUtils.Vibrate (true);
 		}
 	}
-	void OnTriggerExit(Collider collision1)
+	void OnTriggerExit(Collider other)
 	{
 		// Relies on gameManagerScript having been set by Start or OnTriggerEnter.
 		if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER) {
-			if (collision1.gameObject.tag == "PlayerCenter") {
+			if (other.gameObject.tag == "PlayerCenter") {
 				// Stops continuous rotation as the player passes.
 				this.GetComponent<AnimationScript> ().isAnimated = false;
 				SoundManager.Instance.PlaySound (SoundManager.Instance.soundTick, true, 1.0f);

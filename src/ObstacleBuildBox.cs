@@ -115,10 +115,10 @@ public class ObstacleBuildBox : MonoBehaviour {
 
 		obstaclesChilds.Clear ();
 	}
-	void OnTriggerEnter(Collider collision1)
+	void OnTriggerEnter(Collider other)
 	{
 		// After mission completion, slots are no longer refilled.
-		if (collision1.gameObject.tag == "GarbageCollector" && 
+		if (other.gameObject.tag == "GarbageCollector" && 
 			gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_MISSION_COMPLETED) {
 			setObstacle ();
 			obstacleController.resetObstacleInLast (gameObject);
@@ -135,8 +135,8 @@ public class ObstacleBuildBox : MonoBehaviour {
 
 		int index = gameManagerScript.getObstacleNumber ();
 
-		// Values of 31 and above leave this slot without an obstacle.
-		if (index < 31) {
+		// Empty and the values above it leave this slot without an obstacle.
+		if (index < (int)GameManagerBuildBox.Obstacles.Empty) {
 			poolManagerIndex = getPoolManagerIndex(index);
 
 			GameObject obstacle = poolManagerScript.getObstacle (poolManagerIndex);

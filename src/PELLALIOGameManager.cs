@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -20,7 +19,7 @@ public class PELLALIOGameManager : MonoBehaviour
 
     public int currency;
 
-    public PELLALIOGameManager.GameState gameState;
+    public GameState gameState;
 
     private int currencyMultiplier = 1;
 
@@ -38,7 +37,7 @@ public class PELLALIOGameManager : MonoBehaviour
     /// </summary>
     public void DiamondsGameOver()
     {
-        this.Score = UnityEngine.Random.Range(1, 10);
+        this.Score = Random.Range(1, 10);
         this.currency = 10000;
         this.GameOver();
     }
@@ -47,7 +46,7 @@ public class PELLALIOGameManager : MonoBehaviour
     {
         // The state check makes repeated calls in one round do nothing, so the multiplier round
         // count drops only once.
-        if (this.gameState != PELLALIOGameManager.GameState.GameOver)
+        if (this.gameState != GameState.GameOver)
         {
 
             // Each finished round uses up one multiplier round; when none are left, the saved
@@ -62,10 +61,10 @@ public class PELLALIOGameManager : MonoBehaviour
                 UserDefaultsHandler.saveCurrencyMultiplier(1);
             }
 
-            this.gameState = PELLALIOGameManager.GameState.GameOver;
+            this.gameState = GameState.GameOver;
             this.uiManager.gameOver(this.Score, this.currency);
 
-            this.gameState = PELLALIOGameManager.GameState.GameOver;
+            this.gameState = GameState.GameOver;
         }
     }
 
@@ -73,7 +72,7 @@ public class PELLALIOGameManager : MonoBehaviour
     {
         // Score one above the saved high score, so the round always beats it.
         this.Score = UserDefaultsHandler.getHighScore() + 1;
-        this.currency = UnityEngine.Random.Range(1, 20);
+        this.currency = Random.Range(1, 20);
         this.GameOver();
     }
 
@@ -93,7 +92,7 @@ public class PELLALIOGameManager : MonoBehaviour
     public void MeterCompleteGameOver()
     {
         this.Score = 100;
-        this.currency = UnityEngine.Random.Range(1, 20);
+        this.currency = Random.Range(1, 20);
         this.GameOver();
     }
 
@@ -112,14 +111,14 @@ public class PELLALIOGameManager : MonoBehaviour
         this.currencyMultiplier = UserDefaultsHandler.getCurrencyMulti();
         this.currencyMultiplierRound = UserDefaultsHandler.getCurrencyMultiRound();
         // Starts in GameOver so GameOver calls before the first round are ignored.
-        this.gameState = PELLALIOGameManager.GameState.GameOver;
+        this.gameState = GameState.GameOver;
         this.showMenu();
 
     }
 
     public void startGame()
     {
-        this.gameState = PELLALIOGameManager.GameState.GamePlay;
+        this.gameState = GameState.GamePlay;
         this.uiManager.showGamePlayUI();
     }
 
@@ -130,8 +129,8 @@ public class PELLALIOGameManager : MonoBehaviour
 
     public void testGameOver()
     {
-        this.Score = UnityEngine.Random.Range(1, 10);
-        this.currency = UnityEngine.Random.Range(1, 20);
+        this.Score = Random.Range(1, 10);
+        this.currency = Random.Range(1, 20);
         this.GameOver();
     }
 

@@ -16,7 +16,7 @@ public class ParticlePoolManager : MonoBehaviour {
 			int totalCountOfTypeObstacles = obstacleTypePoolCount [i];
 			for (int countInt = 0; countInt < totalCountOfTypeObstacles; countInt++) {
 				GameObject prefabCall = ObstaclePrefabs [i];
-				GameObject obstaclePrefabs =  Instantiate (prefabCall) as GameObject;
+				GameObject obstaclePrefabs =  Instantiate (prefabCall);
 				obstaclePrefabs.SetActive (false);
 				obstaclePrefabs.transform.parent = this.transform;
 				obstaclesTemp.Add (obstaclePrefabs);
@@ -40,7 +40,7 @@ public class ParticlePoolManager : MonoBehaviour {
 		// When no effect is free, the pool grows by one clone, which is not parented under this
 		// object.
 		GameObject obstacleCopy = ObstaclePrefabs [index];
-		GameObject obstacle =  Instantiate (obstacleCopy) as GameObject;
+		GameObject obstacle =  Instantiate (obstacleCopy);
 		obstacle.SetActive (true);
 		obstacleTemp.Add (obstacle);
 		return obstacle;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -33,11 +32,11 @@ public class PellalioGameState : MonoBehaviour
     {
         get
         {
-            return PellalioGameState._instance;
+            return _instance;
         }
         private set
         {
-            PellalioGameState._instance = value;
+            _instance = value;
         }
     }
 
@@ -47,62 +46,62 @@ public class PellalioGameState : MonoBehaviour
         Application.targetFrameRate = 60;
         // A later copy returns here and is not destroyed, so it stays in its scene while the first
         // copy remains Instance.
-        if (PellalioGameState.Instance != null)
+        if (Instance != null)
         {
             return;
         }
-        PellalioGameState.Instance = this;
-        UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+        Instance = this;
+        DontDestroyOnLoad(gameObject);
     }
 
     public bool getCanOneMoreLife()
     {
-        return PellalioGameState.canShowOneMoreLife;
+        return canShowOneMoreLife;
     }
 
     public bool getComingFromFortuneWheel()
     {
-        return PellalioGameState.isComingFromFortuneWheel;
+        return isComingFromFortuneWheel;
     }
 
     public PellalioMission getCurrentMisssion()
     {
-        return PellalioGameState.currentMission;
+        return currentMission;
     }
 
     public GameManagerBuildBox.GameMode getGameMode()
     {
-        return PellalioGameState.gameMode;
+        return gameMode;
     }
 
     public bool getMissionCompleted()
     {
-        return PellalioGameState.isMissionCompleted;
+        return isMissionCompleted;
     }
 
     public MissionGenericController.MissionDifficulty getMissionDifficult()
     {
-        return PellalioGameState.missionDifficulty;
+        return missionDifficulty;
     }
 
     public int getMissionNum()
     {
-        return PellalioGameState.missionNum;
+        return missionNum;
     }
 
     public string getMissionPath()
     {
-        return PellalioGameState.missionPath;
+        return missionPath;
     }
 
     public void setCanOneMoreLife(bool isBool)
     {
-        PellalioGameState.canShowOneMoreLife = isBool;
+        canShowOneMoreLife = isBool;
     }
 
     public void setComingFromFortuneWheel(bool isBool)
     {
-        PellalioGameState.isComingFromFortuneWheel = isBool;
+        isComingFromFortuneWheel = isBool;
     }
 
     /// <summary>
@@ -111,54 +110,54 @@ public class PellalioGameState : MonoBehaviour
     /// </summary>
     public void setCurrentMission()
     {
-        if (PellalioGameState.currentMission != null)
+        if (currentMission != null)
         {
-            UnityEngine.Object.Destroy(PellalioGameState.currentMission.gameObject);
+            Destroy(currentMission.gameObject);
         }
         setMissionCompleted(false);
-        GameObject original = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Missions/" + PellalioGameState.Instance.getMissionPath() + PellalioGameState.Instance.getMissionNum()) as GameObject);
+        GameObject mission = Instantiate(Resources.Load("Missions/" + Instance.getMissionPath() + Instance.getMissionNum()) as GameObject);
         // Parents the mission under this object so it survives scene loads with it.
-        original.transform.parent = base.transform;
-        PellalioGameState.currentMission = original.GetComponent<PellalioMission>();
+        mission.transform.parent = transform;
+        currentMission = mission.GetComponent<PellalioMission>();
     }
 
-    public void setGameMode(GameManagerBuildBox.GameMode gameMode1)
+    public void setGameMode(GameManagerBuildBox.GameMode mode)
     {
-        PellalioGameState.gameMode = gameMode1;
+        gameMode = mode;
     }
 
     public void setMissionCompleted(bool isBool)
     {
-        PellalioGameState.isMissionCompleted = isBool;
+        isMissionCompleted = isBool;
     }
 
-    public void setMissionDifficulty(MissionGenericController.MissionDifficulty missionDifficulty1)
+    public void setMissionDifficulty(MissionGenericController.MissionDifficulty difficulty)
     {
-        PellalioGameState.missionDifficulty = missionDifficulty1;
+        missionDifficulty = difficulty;
         // Also sets the resource path; a value with no case falls back to Easy.
-        switch (missionDifficulty1)
+        switch (difficulty)
         {
             case MissionGenericController.MissionDifficulty.EASY:
-                PellalioGameState.missionPath = "Easy/E";
+                missionPath = "Easy/E";
                 break;
 
             case MissionGenericController.MissionDifficulty.MEDIUM:
-                PellalioGameState.missionPath = "Medium/M";
+                missionPath = "Medium/M";
                 break;
 
             case MissionGenericController.MissionDifficulty.HIGH:
-                PellalioGameState.missionPath = "Hard/H";
+                missionPath = "Hard/H";
                 break;
 
             default:
-                PellalioGameState.missionPath = "Easy/E";
+                missionPath = "Easy/E";
                 break;
         }
     }
 
     public void setMissionNum(int num)
     {
-        PellalioGameState.missionNum = num;
+        missionNum = num;
     }
 
     private void Start()

@@ -8,7 +8,7 @@ public class PopulateScrollView : MonoBehaviour {
 		// included.
 		GameObject tempPrefab = transform.GetChild (0).gameObject; // For first time cloning
 		for (int i = 1; i < numberOfChars; i++) {
-			GameObject prefabContinue = (GameObject)Instantiate (tempPrefab);
+			GameObject prefabContinue = Instantiate (tempPrefab);
 			prefabContinue.transform.parent = this.transform;
 
 		}

@@ -36,7 +36,7 @@ public class RandomCharacterSelectorController : MonoBehaviour {
 
 	public void addModel(GameObject modelPrefab ){
 
-		GameObject modelTemp = Instantiate (modelPrefab) as GameObject;
+		GameObject modelTemp = Instantiate (modelPrefab);
 		modelTemp.transform.position = character.transform.position;
 		modelTemp.transform.parent = character.transform;
 		modelTemp.transform.localScale = new Vector3 (65f, 65f, 65f);

@@ -154,7 +154,7 @@ public class SpikesController : MonoBehaviour
         {
             gameManagerScript = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManagerBuildBox>();
         }
-        int index = UnityEngine.Random.Range(0, randomArray.Length);
+        int index = Random.Range(0, randomArray.Length);
         return stringToInt(randomArray[index]);
     }
 
@@ -173,9 +173,9 @@ public class SpikesController : MonoBehaviour
                     case GameManagerBuildBox.ObstaclesState.Move_Continous:
                         return 20;
                     case GameManagerBuildBox.ObstaclesState.Move_OneTime:
-                        return UnityEngine.Random.Range(60, 80);
+                        return Random.Range(60, 80);
                     case GameManagerBuildBox.ObstaclesState.Move_Yoyo:
-                            return UnityEngine.Random.Range(30, 60);
+                            return Random.Range(30, 60);
                 }
                 break;
 
@@ -185,9 +185,9 @@ public class SpikesController : MonoBehaviour
                     case GameManagerBuildBox.ObstaclesState.Move_Continous:
                         return 10;
                     case GameManagerBuildBox.ObstaclesState.Move_OneTime:
-                        return UnityEngine.Random.Range(60, 100);
+                        return Random.Range(60, 100);
                     case GameManagerBuildBox.ObstaclesState.Move_Yoyo:
-                        return UnityEngine.Random.Range(30, 60);
+                        return Random.Range(30, 60);
                 }
                 break;
 
@@ -197,9 +197,9 @@ public class SpikesController : MonoBehaviour
                     case GameManagerBuildBox.ObstaclesState.Move_Continous:
                         return 50;
                     case GameManagerBuildBox.ObstaclesState.Move_OneTime:
-                        return UnityEngine.Random.Range(100, 150);
+                        return Random.Range(100, 150);
                     case GameManagerBuildBox.ObstaclesState.Move_Yoyo:
-                        return UnityEngine.Random.Range(30, 60);
+                        return Random.Range(30, 60);
                 }
                 break;
 
@@ -209,9 +209,9 @@ public class SpikesController : MonoBehaviour
                     case GameManagerBuildBox.ObstaclesState.Move_Continous:
                         return 40;
                     case GameManagerBuildBox.ObstaclesState.Move_OneTime:
-                        return UnityEngine.Random.Range(100, 150);
+                        return Random.Range(100, 150);
                     case GameManagerBuildBox.ObstaclesState.Move_Yoyo:
-                        return UnityEngine.Random.Range(30, 60);
+                        return Random.Range(30, 60);
 
                 }
                 break;
@@ -222,9 +222,9 @@ public class SpikesController : MonoBehaviour
                     case GameManagerBuildBox.ObstaclesState.Move_Continous:
                         return 30;
                     case GameManagerBuildBox.ObstaclesState.Move_OneTime:
-                        return UnityEngine.Random.Range(100, 150);
+                        return Random.Range(100, 150);
                     case GameManagerBuildBox.ObstaclesState.Move_Yoyo:
-                        return UnityEngine.Random.Range(30, 60);
+                        return Random.Range(30, 60);
                 }
                 break;
 
@@ -234,9 +234,9 @@ public class SpikesController : MonoBehaviour
                     case GameManagerBuildBox.ObstaclesState.Move_Continous:
                         return 20;
                     case GameManagerBuildBox.ObstaclesState.Move_OneTime:
-                        return UnityEngine.Random.Range(100, 150);
+                        return Random.Range(100, 150);
                     case GameManagerBuildBox.ObstaclesState.Move_Yoyo:
-                        return UnityEngine.Random.Range(30, 60);
+                        return Random.Range(30, 60);
                 }
                 break;
 
@@ -246,20 +246,20 @@ public class SpikesController : MonoBehaviour
                     case GameManagerBuildBox.ObstaclesState.Move_Continous:
                         return 10;
                     case GameManagerBuildBox.ObstaclesState.Move_OneTime:
-                        return UnityEngine.Random.Range(100, 150);
+                        return Random.Range(100, 150);
                     case GameManagerBuildBox.ObstaclesState.Move_Yoyo:
-                        return UnityEngine.Random.Range(30, 60);
+                        return Random.Range(30, 60);
                 }
                 break;
             case GameManagerBuildBox.Obstacles.Cube_Single_Moving:
                 switch (movingState)
                 {
                     case GameManagerBuildBox.ObstaclesState.Move_Continous:
-                        return UnityEngine.Random.Range(30, 40);
+                        return Random.Range(30, 40);
                     case GameManagerBuildBox.ObstaclesState.Move_OneTime:
-                        return UnityEngine.Random.Range(100, 150);
+                        return Random.Range(100, 150);
                     case GameManagerBuildBox.ObstaclesState.Move_Yoyo:
-                        return UnityEngine.Random.Range(60, 150);
+                        return Random.Range(60, 150);
                 }
                 break;
 
@@ -347,26 +347,25 @@ public class SpikesController : MonoBehaviour
 
     SpikeType getSpikeType(GameManagerBuildBox.Obstacles obstacleIndex)
     {
-        // Maps by the enum's integer value: 1–2 Alternate, 3 RandomGap, 4–8 Front, 9 Sequential,
-        // 10 Single, anything else (including 0) Coin. Reordering or inserting Obstacles members
-        // silently changes these groups.
-        if ((int) obstacleIndex >= 1 && (int) obstacleIndex <= 2)
+        // Maps by enum order: the two Alternates, RandomGap, the five Fronts, Sequential, then
+        // Cube_Single_Moving as Single; anything else (including Coin) is Coin.
+        if (obstacleIndex >= GameManagerBuildBox.Obstacles.Spike_Alternate_2 && obstacleIndex <= GameManagerBuildBox.Obstacles.Spike_Alternate_7)
         {
             return SpikeType.Alternate;
         }
-        else if ((int) obstacleIndex > 2 && (int) obstacleIndex <= 3)
+        else if (obstacleIndex > GameManagerBuildBox.Obstacles.Spike_Alternate_7 && obstacleIndex <= GameManagerBuildBox.Obstacles.Spike_RandomGap_11)
         {
             return SpikeType.RandomGap;
         }
-        else if ((int) obstacleIndex >= 4 && (int) obstacleIndex <= 8)
+        else if (obstacleIndex >= GameManagerBuildBox.Obstacles.Spike_Front_1 && obstacleIndex <= GameManagerBuildBox.Obstacles.Spike_Front_5)
         {
             return SpikeType.Front;
         }
-        else if ((int) obstacleIndex > 8 && (int) obstacleIndex <= 9)
+        else if (obstacleIndex > GameManagerBuildBox.Obstacles.Spike_Front_5 && obstacleIndex <= GameManagerBuildBox.Obstacles.Spike_Sequential)
         {
             return SpikeType.Sequential;
         }
-        else if ((int) obstacleIndex > 9 && (int) obstacleIndex <= 10)
+        else if (obstacleIndex > GameManagerBuildBox.Obstacles.Spike_Sequential && obstacleIndex <= GameManagerBuildBox.Obstacles.Cube_Single_Moving)
         {
             return SpikeType.Single;
         }
@@ -384,7 +383,7 @@ public class SpikesController : MonoBehaviour
     {
         for (int i = 0; i < coins.Count; i++)
         {
-            GameObject spikes = this.spikes[i];
+            GameObject spike = spikes[i];
             GameObject coin = coins[i];
             coin.SetActive(false);
             // The coin's first child is what gets scaled, so it starts hidden at zero.
@@ -406,8 +405,7 @@ public class SpikesController : MonoBehaviour
 
     public void hideLastCubes(int number)
     {
-        List<int> hidePlaceHolder = new List<int>();
-        hidePlaceHolder = getRandomGapArray();
+        List<int> hidePlaceHolder = getRandomGapArray();
         activeSpikePlaces(hidePlaceHolder);
     }
 
@@ -425,21 +423,21 @@ public class SpikesController : MonoBehaviour
     /// PlayerFront outside GAME_OVER grows the ring and starts its motion; PlayerCenter vibrates
     /// only when that branch does not run.
     /// </summary>
-    void OnTriggerEnter(Collider collision1)
+    void OnTriggerEnter(Collider other)
     {
-        if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER && collision1.gameObject.tag == "PlayerFront")
+        if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER && other.gameObject.tag == "PlayerFront")
         {
             Color ObstacleColor = gameManagerScript.getObstacleColor();
             for (int i = 0; i < spikes.Count; i++)
             {
-                GameObject spikes = this.spikes[i];
+                GameObject spike = spikes[i];
                 GameObject coin = coins[i];
-                if (spikes.activeSelf)
+                if (spike.activeSelf)
                 {
                     // Renderer.materials returns per-renderer copies, so the emission colour does
                     // not change the shared material.
-                    spikes.transform.GetChild(0).GetComponent<MeshRenderer>().materials[0].SetColor("_EmissionColor", ObstacleColor);
-                    iTween.ScaleTo(spikes, iTween.Hash("x", spikeScale, "y", 1, "z", 1, "time", 0.6f));
+                    spike.transform.GetChild(0).GetComponent<MeshRenderer>().materials[0].SetColor("_EmissionColor", ObstacleColor);
+                    iTween.ScaleTo(spike, iTween.Hash("x", spikeScale, "y", 1, "z", 1, "time", 0.6f));
                 }
                 if (coin.activeSelf)
                 {
@@ -449,7 +447,7 @@ public class SpikesController : MonoBehaviour
 
             checkMovingState();
         }
-        else if (collision1.gameObject.CompareTag("PlayerCenter"))
+        else if (other.gameObject.CompareTag("PlayerCenter"))
         {
             VibrationUtils.Vibrate();
         }
@@ -460,27 +458,27 @@ public class SpikesController : MonoBehaviour
     /// counts only if its x scale is above 0, meaning the grow tween from OnTriggerEnter had
     /// started.
     /// </summary>
-    void OnTriggerExit(Collider collision1)
+    void OnTriggerExit(Collider other)
     {
         if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER)
         {
-            if (collision1.gameObject.tag == "PlayerCenter")
+            if (other.gameObject.tag == "PlayerCenter")
             {
                 GetComponent<AnimationScript>().isAnimated = false;
                 SoundManager.Instance.PlaySound(SoundManager.Instance.soundTick);
                 bool didPlayerScored = false;
                 for (int i = 0; i < spikes.Count; i++)
                 {
-                    GameObject spikes = this.spikes[i];
+                    GameObject spike = spikes[i];
                     GameObject coin = coins[i];
-                    if (spikes.activeSelf)
+                    if (spike.activeSelf)
                     {
-                        if (spikes.transform.localScale.x > 0)
+                        if (spike.transform.localScale.x > 0)
                         {
                             didPlayerScored = true;
                         }
                         // Shrinks only x, matching the grow tween that also keeps y and z at 1.
-                        iTween.ScaleTo(spikes, iTween.Hash("x", 0, "y", 1, "z", 1, "time", 0.4f));
+                        iTween.ScaleTo(spike, iTween.Hash("x", 0, "y", 1, "z", 1, "time", 0.4f));
                     }
                     if (coin.activeSelf)
                     {
@@ -675,15 +673,12 @@ public class SpikesController : MonoBehaviour
 
     public void showRandomGaps(GameManagerBuildBox.Obstacles index)
     {
-        List<int> bigGap = new List<int>();
-        List<int> gap = new List<int>();
-
         if (gameManagerScript == null)
         {
             gameManagerScript = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManagerBuildBox>();
         }
 
-        gap = getRandomGapArray();
+        List<int> gap = getRandomGapArray();
 
         activeSpikePlaces(gap);
     }

@@ -5,10 +5,10 @@ public class TapToStartButton : Button
 {
 	public void Update()
 	{
-		if (base.IsPressed())
+		if (IsPressed())
 		{
 			// Invokes onClick on every frame the button is held, not just once per press.
-			base.onClick.Invoke();
+			onClick.Invoke();
 		}
 	}
 }

@@ -61,12 +61,12 @@ public class TapperManager : MonoBehaviour
 		easyOpen(imagePopUp);
 	}
 
-	private void easyOpen(GameObject gameObject)
+	private void easyOpen(GameObject popUp)
 	{
-		EMOpenCloseMotion component = gameObject.GetComponent<EMOpenCloseMotion>();
-		if (component != null)
+		EMOpenCloseMotion motion = popUp.GetComponent<EMOpenCloseMotion>();
+		if (motion != null)
 		{
-			component.Open(false);
+			motion.Open(false);
 		}
 	}
 
@@ -98,7 +98,7 @@ public class TapperManager : MonoBehaviour
 		// spawns.
 		position.z = 10f;
 		position = Camera.main.ScreenToWorldPoint(position);
-		GameObject gameObject = Object.Instantiate(currencyObject, position, base.transform.rotation);
+		GameObject coin = Instantiate(currencyObject, position, transform.rotation);
 		int iRandomForce = Random.Range(50, 80);
 		// The 0 or 1 result becomes -1 or +1, so the coin flies left or right with a sideways
 		// force of 50 to 79.
@@ -109,7 +109,7 @@ public class TapperManager : MonoBehaviour
 			randomMultiRotationForce = -1;
 		}
 
-		gameObject.GetComponent<Rigidbody>().AddForce(iRandomForce * randomMultiRotationForce, 300f, 0f);
+		coin.GetComponent<Rigidbody>().AddForce(iRandomForce * randomMultiRotationForce, 300f, 0f);
 	}
 
 	public void playBasicScene()

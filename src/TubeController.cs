@@ -13,25 +13,24 @@ public class TubeController : MonoBehaviour
 
 	private void addObstacles()
 	{
-		for (int i = 0; i < base.transform.childCount; i++)
+		for (int i = 0; i < transform.childCount; i++)
 		{
 			// With a gap of 24, children sit at Z 0, 24, 48 and so on, and their tags follow that
 			// order.
 			Vector3 localPosition = new Vector3(0f, 0f, i * tubeGap);
-			GameObject gameObject = base.transform.GetChild(i).gameObject;
-			gameObject.transform.localPosition = localPosition;
-			gameObject.GetComponentInChildren<VortexTube>().tubeTag = i;
+			GameObject tube = transform.GetChild(i).gameObject;
+			tube.transform.localPosition = localPosition;
+			tube.GetComponentInChildren<VortexTube>().tubeTag = i;
 		}
 	}
 
 	public void changeTubeColor(Color col, Texture spr)
     {
-		int SpecialMissionVortex = UserDefaultsHandler.getSelectedTube();
-		for (int i = 0; i < base.transform.childCount; i++)
+		for (int i = 0; i < transform.childCount; i++)
 		{
-			GameObject gameObject = base.transform.GetChild(i).gameObject;
-			gameObject.transform.GetChild(0).GetComponent<MeshRenderer>().material.color = col;
-			gameObject.transform.GetChild(0).GetComponent<MeshRenderer>().material.mainTexture = spr;
+			GameObject tube = transform.GetChild(i).gameObject;
+			tube.transform.GetChild(0).GetComponent<MeshRenderer>().material.color = col;
+			tube.transform.GetChild(0).GetComponent<MeshRenderer>().material.mainTexture = spr;
 		}
 	}
 
@@ -42,24 +41,24 @@ public class TubeController : MonoBehaviour
 			int tubeTag = stripObj.GetComponentInChildren<VortexTube>().tubeTag;
 			// The segment just behind in the cycle becomes the new last one; tag 0 wraps to the
 			// highest tag.
-			int num = tubeTag - 1;
+			int previousTag = tubeTag - 1;
 			if (tubeTag == 0)
 			{
-				num = base.transform.childCount - 1;
+				previousTag = transform.childCount - 1;
 			}
-			GameObject gameObject = stripObj;
-			for (int i = 0; i < base.transform.childCount; i++)
+			GameObject previousTube = stripObj;
+			for (int i = 0; i < transform.childCount; i++)
 			{
-				GameObject gameObject2 = base.transform.GetChild(i).gameObject;
-				if (gameObject2.GetComponentInChildren<VortexTube>().tubeTag == num)
+				GameObject tube = transform.GetChild(i).gameObject;
+				if (tube.GetComponentInChildren<VortexTube>().tubeTag == previousTag)
 				{
-					gameObject = gameObject2;
+					previousTube = tube;
 					break;
 				}
 			}
 			// Placed one gap beyond that segment, which keeps the spacing even as segments
 			// recycle.
-			stripObj.transform.position = new Vector3(0f, 0f, gameObject.transform.position.z + tubeGap);
+			stripObj.transform.position = new Vector3(0f, 0f, previousTube.transform.position.z + tubeGap);
 		}
 	}
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using FenvaZo;
 
 namespace FenvaZo
 {

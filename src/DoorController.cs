@@ -34,13 +34,13 @@ public class DoorController : MonoBehaviour
         }
     }
 
-    private void OnTriggerEnter(Collider collision1)
+    private void OnTriggerEnter(Collider other)
     {
         if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER)
         {
             if (gameScorerScript.score > 0)
             {
-                if (collision1.gameObject.tag == "PlayerFront")
+                if (other.gameObject.tag == "PlayerFront")
                 {
                     // Each door pairs with the coin at the same index, so allCoins needs at least
                     // as many children as this object. An active door grows; its coin grows only
@@ -68,12 +68,12 @@ public class DoorController : MonoBehaviour
         }
     }
 
-    private void OnTriggerExit(Collider collision1)
+    private void OnTriggerExit(Collider other)
     {
         if (gameManagerScript.gameState != GameManagerBuildBox.GameState.GAME_OVER)
         {
             // This has no score check, so leaving shrinks the doors or coins even at score zero.
-            if (collision1.gameObject.tag == "PlayerCenter")
+            if (other.gameObject.tag == "PlayerCenter")
             {
                 for (int i = 0; i < doors.Count; i++)
                 {
@@ -134,10 +134,10 @@ public class DoorController : MonoBehaviour
         if (gameManagerScript == null)
         {
             var gameManager = GameObject.FindGameObjectWithTag("GameManager");
-            gameManagerScript = gameManager.GetComponent(typeof(GameManagerBuildBox)) as GameManagerBuildBox;
+            gameManagerScript = gameManager.GetComponent<GameManagerBuildBox>();
 
             var gameScorer = GameObject.FindGameObjectWithTag("GameScorer");
-            gameScorerScript = gameScorer.GetComponent(typeof(GameScorer)) as GameScorer;
+            gameScorerScript = gameScorer.GetComponent<GameScorer>();
         }
     }
 
@@ -147,7 +147,7 @@ public class DoorController : MonoBehaviour
         if (poolManagerScript == null)
         {
             var poolManager = GameObject.FindGameObjectWithTag("PoolManager");
-            poolManagerScript = poolManager.GetComponent(typeof(ObstaclePoolManager)) as ObstaclePoolManager;
+            poolManagerScript = poolManager.GetComponent<ObstaclePoolManager>();
         }
     }
 
