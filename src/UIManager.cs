@@ -734,17 +734,17 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void updateFinishPanel()
     {
-        Camera.main.GetComponent<Camera>().enabled = false;
+        Camera.main.enabled = false;
         isOneMoreLifeVideoStarted = true;
 
-        GameObject _tempGO = Instantiate(Resources.Load("FBX/Chars/" + UserDefaultsHandler.getSelectedPlayer(), typeof(GameObject))
+        GameObject ball = Instantiate(Resources.Load("FBX/Chars/" + UserDefaultsHandler.getSelectedPlayer(), typeof(GameObject))
                     as GameObject);
 
-        _tempGO.transform.parent = finishPanelBallParent;
-        _tempGO.transform.localPosition = new Vector3(0, 0, 0);
+        ball.transform.parent = finishPanelBallParent;
+        ball.transform.localPosition = new Vector3(0, 0, 0);
         // Fixed orientation for the model shown in the finish panel.
-        _tempGO.transform.localRotation = Quaternion.Euler(new Vector3(-90, 0, -90));
-        _tempGO.transform.localScale = Vector3.one;
+        ball.transform.localRotation = Quaternion.Euler(new Vector3(-90, 0, -90));
+        ball.transform.localScale = Vector3.one;
         finishPanelBallParent.gameObject.SetActive(true);
         updateProgressBar();
     }
