@@ -7,7 +7,6 @@ using UnityEngine;
 /// </summary>
 public class ChallengeCompletedController : MonoBehaviour
 {
-	[System.Diagnostics.DebuggerBrowsable (System.Diagnostics.DebuggerBrowsableState.Never)]
 	private static ChallengeCompletedController _instance;
 
 	public static int wheelSpinnedNum;
@@ -24,10 +23,6 @@ public class ChallengeCompletedController : MonoBehaviour
 
 	public static List<int> unlockBallIndexs;
 
-	public ChallengeCompletedController ()
-	{ }
-
-
 	/// <summary>
 	/// Keeps the first instance and destroys later copies from reloaded scenes. The statics are
 	/// shared either way.
@@ -35,10 +30,10 @@ public class ChallengeCompletedController : MonoBehaviour
 	private void Awake ()
 	{
 		if (Instance != null) {
-			Object.Destroy (gameObject);
+			Destroy (gameObject);
 		} else {
 			Instance = this;
-			Object.DontDestroyOnLoad (gameObject);
+			DontDestroyOnLoad (gameObject);
 		}
 		// getListChallengesComplete calls Contains on this list, so an instance must have woken
 		// before it runs.

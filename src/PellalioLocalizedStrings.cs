@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -8,8 +7,6 @@ using UnityEngine.UI;
 /// </summary>
 public class PellalioLocalizedStrings : MonoBehaviour
 {
-    private static Dictionary<string, int> ku;
-
 
     // Use this for initialization
     void Start()
